@@ -1,0 +1,250 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ObriRa.Pos.Shm.Wrapper
+{
+    public partial class Installation
+    {
+
+        /// <summary>
+        /// Native object that every call in this class forwards to. It must be valid until Release
+        /// is called.
+        /// </summary>
+        private unsafe CAnlage* m_pUnit;
+
+
+        public unsafe string GetChambers()
+        {
+            // Builds a managed copy of the native null-terminated string, so the result stays
+            // valid whatever the native side does with its buffer later.
+            string text = new string(NativeMethods.GetChambers1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe string GetAnlagenNutzung()
+        {
+            // Reads the same native source as GetChambers, so both methods always return the same
+            // text.
+            string text = new string(NativeMethods.GetChambers1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe int GetNumChambers()
+        {
+            int result = NativeMethods.GetNumChambers1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe int GetAnzGeraete()
+        {
+            // Reads the same native count as GetNumChambers, so both methods always return the
+            // same value.
+            int result = NativeMethods.GetNumChambers1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe int GetNumLicences()
+        {
+            int result = NativeMethods.GetNumLicences1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe string GetRptFile()
+        {
+            string text = new string(NativeMethods.GetRptFile1(m_pUnit));
+            return text;
+        }
+
+
+        /// <summary>
+        /// Copies the text into an unmanaged ANSI buffer for the native call and frees it
+        /// afterwards. If the native call throws, the buffer is not freed, because there is no
+        /// try/finally.
+        /// </summary>
+        public unsafe void WriteRptEntry(string text, int code)
+        {
+            sbyte* ptr = null;
+            var intPtr = Marshal.StringToHGlobalAnsi(text);
+            ptr = (sbyte*)intPtr.ToPointer();
+            // The cast to ushort keeps only the low 16 bits of code. For example, 65537 arrives as
+            // 1 and -1 arrives as 65535.
+            NativeMethods.WriteRptEntry1(m_pUnit, ptr, (ushort)code);
+            var intPtr2 = new IntPtr((void*)ptr);
+            // The buffer must be freed only after the native call returns, because the native side
+            // reads it through ptr during the call.
+            Marshal.FreeHGlobal(intPtr2);
+        }
+
+
+        public unsafe void SetLanguage(int language)
+        {
+            // Only the low 16 bits of language reach the native object, so values outside 0..65535
+            // wrap around.
+            NativeMethods.SetLanguage1(m_pUnit, (ushort)language);
+        }
+
+
+        public unsafe int GetLanguage()
+        {
+            int result = NativeMethods.GetLanguage1(m_pUnit);
+            return result;
+        }
+
+
+        /// <summary>
+        /// Uses the same allocate, call and free order as WriteRptEntry. Characters that have no
+        /// equivalent in the ANSI code page are replaced during the conversion.
+        /// </summary>
+        public unsafe void SetSystemPath(string path)
+        {
+            sbyte* ptr = null;
+            var intPtr = Marshal.StringToHGlobalAnsi(path);
+            ptr = (sbyte*)intPtr.ToPointer();
+            NativeMethods.SetSystemPath1(m_pUnit, ptr);
+            var intPtr2 = new IntPtr((void*)ptr);
+            Marshal.FreeHGlobal(intPtr2);
+        }
+
+
+        public unsafe string GetSystemPath()
+        {
+            string text = new string(NativeMethods.GetSystemPath1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe void SetReportPath(string path)
+        {
+            sbyte* ptr = null;
+            var intPtr = Marshal.StringToHGlobalAnsi(path);
+            ptr = (sbyte*)intPtr.ToPointer();
+            NativeMethods.SetReportPath1(m_pUnit, ptr);
+            var intPtr2 = new IntPtr((void*)ptr);
+            Marshal.FreeHGlobal(intPtr2);
+        }
+
+
+        public unsafe string GetReportPath()
+        {
+            string text = new string(NativeMethods.GetReportPath1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe void SetHelpPath(string path)
+        {
+            sbyte* ptr = null;
+            var intPtr = Marshal.StringToHGlobalAnsi(path);
+            ptr = (sbyte*)intPtr.ToPointer();
+            NativeMethods.SetHelpPath1(m_pUnit, ptr);
+            var intPtr2 = new IntPtr((void*)ptr);
+            Marshal.FreeHGlobal(intPtr2);
+        }
+
+
+        public unsafe string GetHelpPath()
+        {
+            string text = new string(NativeMethods.GetHelpPath1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe void SetInitPath(string path)
+        {
+            sbyte* ptr = null;
+            var intPtr = Marshal.StringToHGlobalAnsi(path);
+            ptr = (sbyte*)intPtr.ToPointer();
+            NativeMethods.SetInitPath1(m_pUnit, ptr);
+            var intPtr2 = new IntPtr((void*)ptr);
+            Marshal.FreeHGlobal(intPtr2);
+        }
+
+
+        public unsafe string GetInitPath()
+        {
+            string text = new string(NativeMethods.GetInitPath1(m_pUnit));
+            return text;
+        }
+
+
+        public unsafe void setExitMode(ushort usMode)
+        {
+            NativeMethods.setExitMode1(m_pUnit, usMode);
+        }
+
+
+        public unsafe ushort getExitMode()
+        {
+            ushort result = NativeMethods.getExitMode1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe void setAllPass(ushort val)
+        {
+            NativeMethods.setAllPass1(m_pUnit, val);
+        }
+
+
+        public unsafe ushort getAllPass()
+        {
+            ushort result = NativeMethods.getAllPass1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe int getSerialNumber()
+        {
+            int result = NativeMethods.getSerialNumber1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe string getRegCode()
+        {
+            string text = new string(NativeMethods.getRegCode1(m_pUnit));
+            return text;
+        }
+
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool getPccWinMode()
+        {
+            // Any nonzero native value counts as true. The byte step only normalises the value to
+            // 0 or 1, and the attribute marshals the result as a single byte.
+            byte num = (byte)(NativeMethods.getPccWinMode1(m_pUnit) != 0 ? 1 : 0);
+            bool result = num != 0;
+            return result;
+        }
+
+
+        public unsafe int getVersionNumber()
+        {
+            int result = NativeMethods.getVersionNumber1(m_pUnit);
+            return result;
+        }
+
+
+        public unsafe string getSHMVersion()
+        {
+            string text = new string(NativeMethods.getSHMVersion1(m_pUnit));
+            return text;
+        }
+
+
+        /// <summary>
+        /// Finalization is suppressed before ReleaseUnit runs, so the finalizer will not release
+        /// the unit a second time. If ReleaseUnit throws, the finalizer still stays suppressed.
+        /// </summary>
+        public void Release()
+        {
+            GC.SuppressFinalize(this);
+            ReleaseUnit();
+        }
+    }
+}
