@@ -115,7 +115,7 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
             }
         }
 
-        private static void ShowMessage(string titel, string message, MessageBoxIcon icon)
+        internal static void ShowMessage(string titel, string message, MessageBoxIcon icon)
         {
             // Each message runs on its own thread so the startup path continues while the box
             // closes itself.

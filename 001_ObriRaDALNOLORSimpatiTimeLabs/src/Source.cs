@@ -132,6 +132,9 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
 						pSource.Controls.Add( SourceWebCamUrl );
 						break;
 					case Sources.Directory:
+						// Follows Enable, because resetting selects this source on a disabled panel.
+						gbxRotate.Enabled = _enable;
+						pSource.Enabled = _enable;
 						pSource.Controls.Add( SourceDerectory );
 						break;
 				}
