@@ -199,6 +199,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                 }
                      
             }
+            dtActive.AcceptChanges();
             return dtActive;
         }
         
@@ -260,6 +261,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                 }
               
             }
+            dtInactive.AcceptChanges();
             return dtInactive;
         }
 
@@ -810,7 +812,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         /// <param name="uUser">gets the user properties</param>
         /// <param name="bRefreshChangeDate">whether the change date is refreshed</param>
         /// <returns>Returns an Return value which indicates whether the setting was successfull or not.</returns>
-        public Return<long> SetUser(User uUser, bool bRefreshChangeDate)
+        public Return<long> SetUser(User uUser, bool bRefreshChangeDate = true)
         {
             try
             {

@@ -131,7 +131,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
                 return new Return(false, Properties.Resources.resGroupIsDeleted + Properties.Resources.newLine + Properties.Resources.resChangesNotPossible);
             }
             if(String.IsNullOrEmpty(GroupName)) {
-                return new Return(false, Properties.Resources.resUserMustNotBeEmpty);
+                return new Return(false, Properties.Resources.resGroupMustNotBeEmpty);
             }
 
             var returnSelecting = _business.GetGroup(GroupName);

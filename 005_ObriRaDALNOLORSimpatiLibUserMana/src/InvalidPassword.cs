@@ -40,6 +40,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
             }
             else {
 
+                Id = -1;
                 PasswordClear = sPasswordClear;
 
             }

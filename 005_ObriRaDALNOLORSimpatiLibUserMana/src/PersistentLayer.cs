@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using ObriRa.DALNOLOR.Simpati.Lib.Globals;
 using ObriRa.DALNOLOR.Simpati.Lib.UserManagment.DB;
-using ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Security;
 
 namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
     {

@@ -37,6 +37,11 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
     }
 
 
+    public Return(bool bSuccessful, string sMessage) : base(bSuccessful, sMessage)
+    {
+    }
+
+
     public Return(bool bSuccessful, string sMessage, TYpeValue vtData) : base(bSuccessful, sMessage)
     {
       Data = vtData;

@@ -503,7 +503,11 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
 
                     if (UserId > 0)
                     {
-                        SetUser();
+                        Return retSetUser = SetUser();
+                        if (!retSetUser.Successful)
+                        {
+                            return retSetUser;
+                        }
                     }
                     return new Return(true, Resources.resPasswordIsChanged);
                 }

@@ -26,8 +26,6 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         /// <param name="usUserState">The user state.</param>
         public UserCollection(UserStates usUserState)
         {
-            // A state with no case here, such as Active, leaves the collection empty rather than
-            // failing.
             switch (usUserState)
             {
                 case UserStates.All:
@@ -38,6 +36,9 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                     break;
                 case UserStates.LoggedIn:
                     LoadFromDb(UsersT.UsersLoggedInT);
+                    break;
+                case UserStates.Active:
+                    LoadFromDb(UsersT.UsersActiveT);
                     break;
                 case UserStates.Locked:
                     LoadFromDb(UsersT.UsersLockedT);

@@ -33,7 +33,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// Each instance opens its own business layer, so building a GroupRights also builds one
         /// here and one in every nested rights object.
         /// </summary>
-        private readonly DB.BusinessLayer _business = new DB.BusinessLayer();
+        private readonly BusinessLayer _business = new BusinessLayer();
 
         #endregion //VARIABLES
 

@@ -69,7 +69,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// <summary>
         /// This constructor reads the whole rights table again for every chamber that is created.
         /// </summary>
-        private readonly DB.BusinessLayer _business = new DB.BusinessLayer();
+        private readonly BusinessLayer _business = new BusinessLayer();
 
         #endregion //VARIABLES
 

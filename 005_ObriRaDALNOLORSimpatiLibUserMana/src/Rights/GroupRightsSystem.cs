@@ -44,7 +44,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// <summary>
         /// The whole rights table is read again each time a GroupRightsSystem is built.
         /// </summary>
-        private readonly DB.BusinessLayer _business = new DB.BusinessLayer();
+        private readonly BusinessLayer _business = new BusinessLayer();
 
         #endregion //VARIABLES
 

@@ -69,7 +69,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// <summary>
         /// The rights table is read once for each UserRightsChamber that is created.
         /// </summary>
-        private readonly DB.BusinessLayer _business = new DB.BusinessLayer();
+        private readonly BusinessLayer _business = new BusinessLayer();
 
         #endregion //VARIABLES
 

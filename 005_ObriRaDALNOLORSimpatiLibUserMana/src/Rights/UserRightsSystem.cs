@@ -44,7 +44,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// <summary>
         /// Every UserRightsSystem reads the whole rights table on its own.
         /// </summary>
-        private readonly DB.BusinessLayer _business = new DB.BusinessLayer();
+        private readonly BusinessLayer _business = new BusinessLayer();
 
         #endregion //VARIABLES
 
