@@ -45,6 +45,12 @@ namespace Security.Tests.TimeLabs
             Assert.Equal(Strings.GetString("resApplicationTitel"), box.Text);
             var message = string.Join("", box.Controls.OfType<Label>().Select(l => l.Text));
             box.Invoke((Action)box.Close);
+            // The box leaves OpenForms only when its own thread disposes it.
+            while (Application.OpenForms.Cast<Form>().ToArray().Contains(box))
+            {
+                Assert.True(watch.ElapsedMilliseconds < 10000, "the message box stays open");
+                Thread.Sleep(20);
+            }
             return message;
         }
 
