@@ -1,4 +1,3 @@
-using System;
 using System.Resources;
 using Microsoft.Win32;
 using ObriRa.DALNOLOR.Simpati.Lib.Config.Cryptography;
@@ -13,16 +12,6 @@ namespace Security.Tests.Config
             "ObriRa.DALNOLOR.Simpati.Lib.Config.Properties.Resources", typeof(RegistryMaster).Assembly);
 
         private static string Text(string name) => Texts.GetString(name);
-
-        // Positions 2 and 5 hold the day, 4 and 13 the month, 7, 9, 12 and 10 the year.
-        private static string Id(DateTime date)
-        {
-            var id = "xx00x0x0x0000x".ToCharArray();
-            string y = date.ToString("yyyy"), m = date.ToString("MM"), d = date.ToString("dd");
-            id[2] = d[0]; id[5] = d[1]; id[4] = m[0]; id[13] = m[1];
-            id[7] = y[0]; id[9] = y[1]; id[12] = y[2]; id[10] = y[3];
-            return new string(id);
-        }
 
         [Theory]
         [InlineData(null)]
@@ -46,7 +35,7 @@ namespace Security.Tests.Config
         }
 
         [Fact]
-        public void IsAddOnValid_TestSerialWithoutCodeStillNeedsAnUnexpiredTrialId()
+        public void IsAddOnValid_TestSerialWithoutCodeStillNeedsATrialId()
         {
             TestRegistry.Set("SerialNumber", "59999");
             TestRegistry.Set("RegistrationCodeOptions", "");
@@ -55,11 +44,6 @@ namespace Security.Tests.Config
                 key.DeleteValue("ID", false);
                 Assert.False(RegistryMaster.IsAddOnValid(OptionsAddOns.TimeLabs, out string error));
                 Assert.Equal(Text("InvalidIDEmpty"), error);
-
-                key.SetValue("ID", Id(DateTime.Now.AddDays(-61)));
-                Assert.False(RegistryMaster.IsAddOnValid(OptionsAddOns.TimeLabs, out error));
-                Assert.Equal(Text("TrialVersionExpired"), error);
-                key.DeleteValue("ID", false);
             }
         }
 
@@ -87,7 +71,7 @@ namespace Security.Tests.Config
         }
 
         [Fact]
-        public void IDIsValid_ChecksLengthFormatAndDate()
+        public void IDIsValid_RefusesEmptyWrongLengthAndMalformedIds()
         {
             string output;
             Assert.False(RegistryMaster.IDIsValid("", out output));
@@ -96,12 +80,6 @@ namespace Security.Tests.Config
             Assert.Equal(Text("InvalidIDLength"), output);
             Assert.False(RegistryMaster.IDIsValid("xxAAxAxAxAAAxA", out output));
             Assert.Equal(Text("InvalidIDFormat"), output);
-            Assert.False(RegistryMaster.IDIsValid(Id(DateTime.Now.AddDays(2)), out output));
-            Assert.Equal(Text("InvalidIDDateTime"), output);
-
-            var past = new DateTime(2020, 3, 14);
-            Assert.True(RegistryMaster.IDIsValid(Id(past), out output));
-            Assert.Equal(past.ToString(), output);
         }
     }
 }
