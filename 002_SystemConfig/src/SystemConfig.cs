@@ -421,7 +421,7 @@ namespace SystemConfig
             Console.WriteLine(aclParams);
             try
             {
-                if (ExecuteBat("", SET_ACL, aclParams) != 0)
+                if (ExecuteBat(Directory.GetCurrentDirectory(), SET_ACL, aclParams) != 0)
                 {
                     throw new Exception("Error during the execution of Set_ACL.bat");
                 }
@@ -437,7 +437,7 @@ namespace SystemConfig
             Console.WriteLine(aclParams);
             try
             {
-                if (ExecuteBat("", SET_ACL2, aclParams) != 0)
+                if (ExecuteBat(Directory.GetCurrentDirectory(), SET_ACL2, aclParams) != 0)
                 {
                     throw new Exception("Error during the execution of Set_ACL2.bat");
                 }
@@ -571,7 +571,7 @@ namespace SystemConfig
             try
             {
 
-                if (ExecuteBat("", CREATE_USER, listParams) != 0)
+                if (ExecuteBat(Directory.GetCurrentDirectory(), CREATE_USER, listParams) != 0)
                 {
                     throw new Exception("Error during the execution of Create_User.bat");
                 }
@@ -627,7 +627,7 @@ namespace SystemConfig
             string listParams= "Simpati";
             try
             {
-                if (ExecuteBat("", DELETE_USER, listParams) != 0)
+                if (ExecuteBat(Directory.GetCurrentDirectory(), DELETE_USER, listParams) != 0)
                 {
                     throw new Exception("Error during the execution of Delete_User.bat");
                 }
@@ -898,8 +898,6 @@ namespace SystemConfig
             // logged.
             string loggedArguments = batFile == CREATE_USER ? "(hidden)" : batArguments;
             writer.WriteMessage("BAT Path: " + batPath + "\r\nBAT File: " + batFile + "\r\nBAT Args: " + loggedArguments);
-            // An empty batPath does not exist as a directory. Calls that pass "" therefore return
-            // -1 here without running the batch file.
             if (!Directory.Exists(batPath))
             {
                 writer.WriteMessage("BAT path doesn't exist! " + batPath);
