@@ -44,8 +44,8 @@ namespace Security.Tests.UserManagement
                 key.SetValue("Part11", on ? "1" : "0");
         }
 
-        /// <summary>Runs SQL on the database, with an optional @value parameter.</summary>
-        public void Execute(string sql, object value = null)
+        /// <summary>Runs SQL on the database, with an optional @value parameter; a scalar run gives its first value.</summary>
+        public object Execute(string sql, object value = null, bool scalar = false)
         {
             DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.SqlServerCe.4.0");
             using (DbConnection connection = factory.CreateConnection())
@@ -61,7 +61,7 @@ namespace Security.Tests.UserManagement
                     parameter.Value = value;
                     command.Parameters.Add(parameter);
                 }
-                command.ExecuteNonQuery();
+                return scalar ? command.ExecuteScalar() : command.ExecuteNonQuery();
             }
         }
 

@@ -8,6 +8,13 @@ namespace Security.Tests.UserManagement
 {
     public class UserTests : IClassFixture<UmDatabase>
     {
+        private readonly UmDatabase _db;
+
+        public UserTests(UmDatabase db)
+        {
+            _db = db;
+        }
+
         [Theory]
         [InlineData("a-name-of-20-chars-x", null, 0, "resUserNameToLong")]
         [InlineData("ADMIN", null, 0, "resUserAlreadyExist")]
@@ -88,6 +95,29 @@ namespace Security.Tests.UserManagement
             Assert.True(stored.Rights.ChamberRights[0].QuitErrors.Value);
             Assert.False(stored.Rights.ChamberRights[0].ChangeValues.Value);
             Assert.False(stored.Rights.ChamberRights[2].ArchivingData.InheritFromGroup);
+        }
+
+        [Fact]
+        public void ChangeGroup_AndAnOwnSettingInOneSave_KeepTheUsersSettingsRow()
+        {
+            var evening = new Group { GroupName = "Evening shift" };
+            evening.Settings.MaxLogins.Value = 4;
+            Assert.True(Settled(evening.SetGroup).Successful);
+            User user = AddUser("ines", edit: u =>
+            {
+                u.Settings.MaxLogins.InheritFromGroup = false;
+                u.Settings.MaxLogins.Value = 7;
+            });
+            object rows = _db.Execute("SELECT COUNT(*) FROM [Settings]", scalar: true);
+
+            user.ChangeGroup(evening.GroupId);
+            user.Settings.MaxLogins.Value = 6;
+            Assert.True(Settled(user.SetUser).Successful);
+
+            var stored = new User("ines");
+            Assert.False(stored.Settings.MaxLogins.InheritFromGroup);
+            Assert.Equal(6, stored.Settings.MaxLogins.Value);
+            Assert.Equal(rows, _db.Execute("SELECT COUNT(*) FROM [Settings]", scalar: true));
         }
 
         [Fact]

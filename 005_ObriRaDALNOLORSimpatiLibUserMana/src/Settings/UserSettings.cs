@@ -143,8 +143,6 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Settings
         /// <param name="lGroupId">The l group identifier.</param>
         public UserSettings(long lUserId, long lGroupId)
         {
-            // This overload leaves Id at -1, because rows are matched by name and the user
-            // settings id is never read.
             LoadUserSettings();
 
             // Unlike the single-id overload, the group is passed explicitly, which matters when
@@ -153,6 +151,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Settings
 
             foreach (DataRow dr in dt.Rows)
             {
+                Id = (long) dr[TableColumnNamesSettingsSpecificAdvanced.SettingsUserId];
                 if (dr[TableColumnNamesSettingsSpecificAdvanced.SettingsName].ToString() == PasswordLength.Name)
                 {
                     LoadSetting(PasswordLength, dr);
