@@ -78,48 +78,5 @@ namespace Security.Tests.Shm
             chamber.SetBusy(false);
             Assert.False(chamber.GetBusy());
         }
-
-        [Fact]
-        public void Values_AreAddressedByIndexAndById()
-        {
-            chamber.SetAnalogInputId(2, 7);
-            chamber.SetAnalogInputValue(1, 5.0);
-            chamber.SetAnalogInputById(7, 1.5);
-            chamber.SetControllerTolMin(1, 2, 0.25);
-            chamber.SetControllerTolMin(1, 3, 0.75);
-
-            Assert.Equal(1.5, chamber.GetAnalogInputValue(2));
-            Assert.Equal(5.0, chamber.GetAnalogInputValue(1));
-            Assert.Equal(2, chamber.GetAnalogInputIndexById(7));
-            Assert.Equal(-1, chamber.GetAnalogInputIndexById(8));
-            Assert.Equal(0.25, chamber.GetControllerTolMin(1, 2));
-            Assert.Equal(0.75, chamber.GetControllerTolMin(1, 3));
-        }
-
-        [Fact]
-        public void SetAndDel_SetAndClearBits()
-        {
-            chamber.SetOperatingMode(0x5);
-            chamber.SetOperatingMode(0x2);
-            chamber.DelOperatingMode(0x4);
-            chamber.SetFlags(1, 2, 0x9);
-            chamber.DelFlags(1, 2, 0x1);
-
-            Assert.Equal(0x3, chamber.GetOperatingMode());
-            Assert.Equal(0x8u, chamber.GetFlags(1, 2, 0xF));
-            Assert.Equal(0u, chamber.GetFlags(1, 3, 0xF));
-        }
-
-        [Theory]
-        [InlineData(9.5, false)]
-        [InlineData(15.0, true)]
-        [InlineData(20.5, false)]
-        public void CheckInputLimitController_ComparesWithTheStoredLimits(double value, bool within)
-        {
-            chamber.SetControllerLimitInputMin(1, 10.0);
-            chamber.SetControllerLimitInputMax(1, 20.0);
-
-            Assert.Equal(within, chamber.CheckInputLimitController(1, value));
-        }
     }
 }

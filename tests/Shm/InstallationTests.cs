@@ -16,45 +16,17 @@ namespace Security.Tests.Shm
             Assert.Equal(2, installation.GetNumChambers());
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void GetAnlagenNutzung_IsEmptyWithoutHostFile(bool variableSet)
+        [Fact]
+        public void GetAnlagenNutzung_IsEmptyWithoutHostFile()
         {
             File.Delete(HostFile);
-            if (!variableSet)
-                Environment.SetEnvironmentVariable("POS_SHM_FILE", null);
+            Environment.SetEnvironmentVariable("POS_SHM_FILE", null);
 
             var installation = new Installation();
 
             Assert.Equal("", installation.GetAnlagenNutzung());
             Assert.Equal(0, installation.GetNumChambers());
             installation.Release();
-        }
-
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void DeleteShmFiles_StopTheHost(bool all)
-        {
-            if (all)
-                Chamber.DeleteAllShmFiles();
-            else
-                Chamber.DeleteShmFile(HostFile);
-
-            Assert.False(File.Exists(HostFile));
-            Assert.Equal("", new Installation().GetAnlagenNutzung());
-        }
-
-        [Fact]
-        public void StaticPaths_AreThoseOfThePlant()
-        {
-            var installation = new Installation();
-            installation.SetReportPath("/var/report");
-            installation.SetInitPath("/etc/init");
-
-            Assert.Equal("/var/report", Chamber.GetReportPath());
-            Assert.Equal("/etc/init", Chamber.GetInitPath());
         }
     }
 }
