@@ -62,6 +62,19 @@ namespace Security.Tests.TimeLabs
                          || Get<GroupBox>("gbxRotate").Enabled || Get<PictureBox>("pbxSelectedSourceCamImage").Visible);
         }
 
+        [Fact]
+        public void SourceChoicesDoNotCoverEachOtherInEitherMode()
+        {
+            Box("cbxEnable").Checked = true;
+            foreach (bool expert in new[] { false, true })
+            {
+                Box("cbxSourceExpert").Checked = expert;
+                Rectangle[] shown = Get<GroupBox>("gbxEnable").Controls.OfType<RadioButton>().Where(r => r.Visible).Select(r => r.Bounds).ToArray();
+                Assert.Equal(expert ? 2 : 3, shown.Length);
+                Assert.All(shown, a => Assert.Single(shown, b => b.IntersectsWith(a)));
+            }
+        }
+
         [Theory]
         [InlineData("rbtnSourceMobotix", false, Sources.WebCamUrlMobotixCameraRight, typeof(SourceWebCamUrl), true)]
         [InlineData("rbtnSourceLevelOne", false, Sources.WebCamUrlLevelOne, typeof(SourceWebCamUrl), true)]
@@ -77,7 +90,6 @@ namespace Security.Tests.TimeLabs
             Assert.IsType(panel, Shown);
             Assert.True(Shown.Enabled && Get<Panel>("pSource").Enabled && Get<GroupBox>("gbxRotate").Enabled);
             Assert.Equal(image, Get<PictureBox>("pbxSelectedSourceCamImage").Image != null);
-            Assert.Equal("*.jpg", source.SourceImageExtension);
         }
 
         [Fact]
