@@ -820,6 +820,9 @@ namespace ObriRa.Pos.Shm.Wrapper
          public static extern void Self_SetDigitalInValueById(CKammer* pChamber, ushort id, int value);
 
          [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+         public static extern int Self_GetDigitalInputIndexById(CKammer* pChamber, ushort id);
+
+         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
          public static extern sbyte* Self_GetDigitalOutputLName(CKammer* pChamber, ushort index);
 
          [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
@@ -872,6 +875,9 @@ namespace ObriRa.Pos.Shm.Wrapper
 
          [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
          public static extern void Self_SetDigitalOutValueById(CKammer* pChamber, ushort id, int value);
+
+         [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+         public static extern int Self_GetDigitalOutputIndexById(CKammer* pChamber, ushort id);
 
          [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
          public static extern uint Self_GetErrorClass(CKammer* pChamber, ushort index);

@@ -810,9 +810,10 @@ namespace ObriRa.Pos.Shm.Wrapper
       /// <summary>
       /// Each string is copied into its own unmanaged ANSI buffer sized to that string plus a
       /// terminator. The native side may write into these buffers and into *val, but it cannot
-      /// safely write longer text than the input provided room for.
+      /// safely write longer text than the input provided room for. What it leaves there comes back
+      /// through the ref arguments.
       /// </summary>
-      unsafe public UInt16 ReadQueue(string command, string coCommand, string no, float* val)
+      unsafe public UInt16 ReadQueue(ref string command, ref string coCommand, ref string no, float* val)
       {
       	sbyte* commandP, coCommandP, noP;
       	commandP = coCommandP = noP = null;
@@ -2315,7 +2316,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public int GetDigitalInputIndexById(UInt16 id)
       {
-      	return Glue.Self_GetDigitalInputValueById(m_pChamber, id);
+      	return Glue.Self_GetDigitalInputIndexById(m_pChamber, id);
       }
 
       /// <summary>
@@ -2432,7 +2433,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public int GetDI_IndexById(UInt16 id)
       {
-      	return Glue.Self_GetDigitalInputValueById(m_pChamber, id);
+      	return Glue.Self_GetDigitalInputIndexById(m_pChamber, id);
       }
 
       unsafe public string GetDigitalOutputLName(UInt16 index)
@@ -2549,7 +2550,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public int GetDigitalOutIndexById(UInt16 id)
       {
-      	return Glue.Self_GetDigitalOutputValueById(m_pChamber, id);
+      	return Glue.Self_GetDigitalOutputIndexById(m_pChamber, id);
       }
 
       /// <summary>
@@ -2666,7 +2667,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public int GetDO_IndexById(UInt16 id)
       {
-      	return Glue.Self_GetDigitalOutputValueById(m_pChamber, id);
+      	return Glue.Self_GetDigitalOutputIndexById(m_pChamber, id);
       }
 
       /// <summary>

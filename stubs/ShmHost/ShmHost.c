@@ -403,10 +403,12 @@ NAMES(DigitalInput) RGB(DigitalInput)
 G1(I, int32_t, Self_GetDigitalInputValue, "DigitalInputValue") S1(I, int32_t, Self_SetDigitalInValue, "DigitalInputValue")
 BP(I, int32_t, Self_GetDigitalInputValueById, Self_SetDigitalInValueById,
    "DigitalInputValue", "DigitalInputId")
+BI(Self_GetDigitalInputIndexById, "DigitalInputId")
 NAMES(DigitalOutput) RGB(DigitalOutput)
 P1(I, int32_t, DigitalOutputValue)
 BP(I, int32_t, Self_GetDigitalOutputValueById, Self_SetDigitalOutValueById,
    "DigitalOutputValue", "DigitalOutputId")
+BI(Self_GetDigitalOutputIndexById, "DigitalOutputId")
 
 /* Errors (and messages, which share them). */
 P1(I, uint32_t, ErrorClass) P1(S, str, ErrorText) P1(I, int32_t, ErrorStatus) P1(I, uint16_t, ErrorId)

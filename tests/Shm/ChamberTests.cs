@@ -78,5 +78,31 @@ namespace Security.Tests.Shm
             chamber.SetBusy(false);
             Assert.False(chamber.GetBusy());
         }
+
+        [Fact]
+        public void IndexById_GivesTheDigitalEntrysIndexNotItsValue()
+        {
+            chamber.SetDigitalInputId(2, 40);
+            chamber.SetDigitalInValue(2, true);
+            chamber.SetDigitalOutputId(3, 50);
+            chamber.SetDigitalOutputValue(3, true);
+
+            Assert.Equal(2, chamber.GetDigitalInputIndexById(40));
+            Assert.Equal(2, chamber.GetDI_IndexById(40));
+            Assert.Equal(3, chamber.GetDigitalOutIndexById(50));
+            Assert.Equal(3, chamber.GetDO_IndexById(50));
+        }
+
+        [Fact]
+        public unsafe void ReadQueue_HandsBackTheEntryItTakes()
+        {
+            chamber.WriteQueue(7, 3, 2, 1.5f);
+            string command = "00", coCommand = "00", no = "00";
+            float val = 0;
+
+            Assert.Equal(1, chamber.ReadQueue(ref command, ref coCommand, ref no, &val));
+            Assert.Equal(new[] { "7", "3", "2" }, new[] { command, coCommand, no });
+            Assert.Equal(1.5f, val);
+        }
     }
 }
