@@ -40,11 +40,18 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
                         var cultureString = argument.Replace("-lang:", "").Trim();
                         if (cultureString != "")
                         {
-                            var culture = new System.Globalization.CultureInfo(cultureString);
-                            Thread.CurrentThread.CurrentUICulture = culture;
-                            // Neutral cultures cannot drive formatting, so they change only the UI
-                            // language.
-                            if (!culture.IsNeutralCulture) Thread.CurrentThread.CurrentCulture = culture;
+                            try
+                            {
+                                var culture = new System.Globalization.CultureInfo(cultureString);
+                                Thread.CurrentThread.CurrentUICulture = culture;
+                                // Neutral cultures cannot drive formatting, so they change only the UI
+                                // language.
+                                if (!culture.IsNeutralCulture) Thread.CurrentThread.CurrentCulture = culture;
+                            }
+                            catch (System.Globalization.CultureNotFoundException)
+                            {
+                                // An unknown language keeps the default one.
+                            }
                         }
 
                         argufound = true;

@@ -132,6 +132,7 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
 						pSource.Controls.Add( SourceWebCamUrl );
 						break;
 					case Sources.Directory:
+						pbxSelectedSourceCamImage.Image = null;
 						// Follows Enable, because resetting selects this source on a disabled panel.
 						gbxRotate.Enabled = _enable;
 						pSource.Enabled = _enable;
@@ -555,6 +556,11 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null ) components.Dispose();
+			// Only the child shown in pSource is disposed with it, so both are disposed here.
+			if( disposing ) {
+				SourceWebCamUrl.Dispose();
+				SourceDerectory.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 		#endregion
