@@ -9,6 +9,8 @@ namespace SystemConfig
     /// </summary>
     public class ProtocolWriter
     {
+        private static readonly object Sync = new object();
+
         /// <summary>
         /// The name of the Protocolfile.
         /// </summary>
@@ -31,8 +33,10 @@ namespace SystemConfig
             FileStream fs = new FileStream(fileName, FileMode.Append, FileAccess.Write, FileShare.Write);
             try
             {
-                lock (fs)
+                lock (Sync)
                 {
+                    // Another writer may have appended since this stream was opened.
+                    fs.Seek(0, SeekOrigin.End);
                     // Closing the writer also closes the stream. Encoding.Default writes in the
                     // system ANSI code page.
                     using (StreamWriter l = new StreamWriter(fs, Encoding.Default))

@@ -71,9 +71,8 @@ namespace SystemConfig
                 throw new Exception("The environment variable couldn't be read.");
             }
 
-            // This is a plain substring test. A longer PATH entry that contains expPath also
-            // counts as present, and then nothing is appended.
-            if (!ptVarValue.Contains(expPath))
+            // expPath counts as present only as a whole entry of the variable.
+            if (Array.IndexOf(ptVarValue.Split(P), expPath) < 0)
             {
                 // Appends with ';'. Writing the variable at Machine level needs administrative
                 // rights, and it only affects processes started later.
@@ -233,9 +232,9 @@ namespace SystemConfig
                 throw new Exception("Error during the aspnet_setreg.exe starting " + e.Message);
             }
 
-            // Spins until the child process ends, without yielding. Standard output is redirected
-            // but never read, so a child that writes a lot of output can block while this loop
-            // keeps waiting.
+            // Standard output is read to its end, so a child that writes a lot of output cannot
+            // block; then this spins until the child process ends, without yielding.
+            process.StandardOutput.ReadToEnd();
             do
             { }
             while (!process.HasExited);
@@ -266,6 +265,7 @@ namespace SystemConfig
                 throw new Exception("Error during the aspnet_regiis.exe starting. " + e.Message);
             }
 
+            process.StandardOutput.ReadToEnd();
             do
             { }
             while (!process.HasExited);
@@ -297,6 +297,7 @@ namespace SystemConfig
                 throw new Exception("Error during the process killing. " + e.Message);
             }
 
+            process.StandardOutput.ReadToEnd();
             do
             { }
             while (!process.HasExited);
@@ -415,9 +416,9 @@ namespace SystemConfig
 
         public void SetACLBat()
         {
-            // The space-separated arguments are unquoted. A Simpati directory or TEMP path that
-            // contains spaces splits into several batch arguments.
-            string aclParams = GetASPUser() + " " + GetSimpatiDirectory() + " " + Temp + @"/ProtocolACL.txt ";
+            // The paths are quoted, so a Simpati directory or TEMP path with spaces stays one batch
+            // argument.
+            string aclParams = GetASPUser() + " \"" + GetSimpatiDirectory() + "\" \"" + Temp + @"/ProtocolACL.txt"" ";
             Console.WriteLine(aclParams);
             try
             {
@@ -433,7 +434,7 @@ namespace SystemConfig
 
             // "c" is passed as the third argument to Set_ACL2.bat. The folder Images\temp below
             // the web root is the target.
-            aclParams = GetWWWRoot() + "\\SimpatiWeb\\Images\\temp" + " " + GetASPUser() + " c " + Temp + @"/ProtocolACL.txt";
+            aclParams = "\"" + GetWWWRoot() + "\\SimpatiWeb\\Images\\temp\"" + " " + GetASPUser() + " c \"" + Temp + @"/ProtocolACL.txt""";
             Console.WriteLine(aclParams);
             try
             {
@@ -451,7 +452,7 @@ namespace SystemConfig
         public void WritingRightsSimpatiAndSimpatiWeb()
         {
             writer.WriteMessage("\r\n============== WritingRightsSimpatiAndSimpatiWeb =============================");
-            string aclParams = "Simpati " + GetSimpatiDirectory() + " " + Temp + "/SystemConfig_" + String.Format("{0:yyyy_MM_dd}", DateTime.Now) + ".log " + GetWWWRoot();
+            string aclParams = "Simpati \"" + GetSimpatiDirectory() + "\" \"" + Temp + "/SystemConfig_" + String.Format("{0:yyyy_MM_dd}", DateTime.Now) + ".log\" \"" + GetWWWRoot() + "\"";
             try
             {
                 // The batch files are looked up in the current working directory, so the tool must
@@ -477,7 +478,7 @@ namespace SystemConfig
                 // Write on the Temporary ASP.Net Files folder for NETWORK SERVICE, inherited by
                 // subfolders only. The folder path assumes Windows is installed in \WINDOWS on the
                 // system drive.
-                AddDirectorySecurity(sysVolume + @"\WINDOWS\Microsoft.Net\Framework\v2.0.50727\Temporary ASP.Net Files", GetASPUser(), FileSystemRights.Write, AccessControlType.Allow);
+                AddDirectorySecurity(sysVolume + @"\WINDOWS\Microsoft.Net\Framework\v2.0.50727\Temporary ASP.Net Files", GetASPUser().Trim('"'), FileSystemRights.Write, AccessControlType.Allow);
             }
             catch (Exception e)
             {
@@ -650,10 +651,10 @@ namespace SystemConfig
                 if (File.Exists(str1Path))
                 {
                     FileStream streamSrc = new FileStream(str1Path, FileMode.Open, FileAccess.Read);
-                    FileStream streamDest = new FileStream(str2Path, FileMode.Create, FileAccess.Write);
 
                     using (StreamReader reSrc = new StreamReader(streamSrc))
                     {
+                        FileStream streamDest = new FileStream(str2Path, FileMode.Create, FileAccess.Write);
                         using (StreamWriter wdDst = new StreamWriter(streamDest))
                         {
                             while (!reSrc.EndOfStream)
@@ -701,10 +702,10 @@ namespace SystemConfig
                 try
                 {
                     FileStream streamSrc = new FileStream(str1Path, FileMode.Open, FileAccess.Read);
-                    FileStream streamDest = new FileStream(str2Path, FileMode.Create, FileAccess.Write);
 
                     using (StreamReader reSrc = new StreamReader(streamSrc))
                     {
+                        FileStream streamDest = new FileStream(str2Path, FileMode.Create, FileAccess.Write);
                         using (StreamWriter wdDst = new StreamWriter(streamDest))
                         {
                             while (!reSrc.EndOfStream)
@@ -870,6 +871,7 @@ namespace SystemConfig
             {
                 throw new Exception("Error during the CreateProginfoDatas.exe starting. " + e.Message);
             }
+            process.StandardOutput.ReadToEnd();
             do
             { }
             while (!process.HasExited);
@@ -942,11 +944,11 @@ namespace SystemConfig
             //Zuerst wird der Zugriff mit der Berechtigung "ChangePermissions" angefordert.
             try
             {
-                // The key is opened with ChangePermissions only, which is enough to read and
-                // replace its access rules. A missing key yields null and throws on the next line.
+                // The key is opened with ReadPermissions and ChangePermissions, to read and replace
+                // its access rules. A missing key yields null and throws on the next line.
                 RegistryKey rKey = baseKey.OpenSubKey(keyName,
                     RegistryKeyPermissionCheck.ReadWriteSubTree,
-                    RegistryRights.ChangePermissions);
+                    RegistryRights.ReadPermissions | RegistryRights.ChangePermissions);
 
 
                 //Dann werden die vorhandenen Zugriffsberechtigungen geladen.
@@ -972,11 +974,9 @@ namespace SystemConfig
             FileSystemRights rights, AccessControlType controlType)
         {
             FileSecurity fSecurity = File.GetAccessControl(fileName, AccessControlSections.Access);
-            // InheritOnly with ContainerInherit produces a rule that does not apply to the file
-            // itself.
             fSecurity.AddAccessRule(new
         FileSystemAccessRule(account, rights,
-            InheritanceFlags.ContainerInherit, PropagationFlags.InheritOnly, controlType));
+            InheritanceFlags.None, PropagationFlags.None, controlType));
             File.SetAccessControl(fileName, fSecurity);
         }
 
@@ -1214,10 +1214,8 @@ namespace SystemConfig
             {
                 lock (fs)
                 {
-                    // Encoding.Default is the ANSI code page, while the header declares utf-8. A
-                    // Simpati path with non-ASCII characters would be written in the ANSI
-                    // encoding.
-                    using (StreamWriter before = new StreamWriter(fs, Encoding.Default))
+                    // Written in utf-8, as the header declares.
+                    using (StreamWriter before = new StreamWriter(fs, new UTF8Encoding(false)))
                     {
                         writer.WriteMessage("Path: " + GetSimpatiDirectory() + "\\System\\");
                         writer.WriteMessage("File: " + fileName);
