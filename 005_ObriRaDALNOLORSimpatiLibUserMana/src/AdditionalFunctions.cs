@@ -110,6 +110,10 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                     {
                         return false;
                     }
+                    finally
+                    {
+                        rk.Close();
+                    }
                 }
 
                 return false;

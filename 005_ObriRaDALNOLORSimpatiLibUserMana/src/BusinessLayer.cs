@@ -598,7 +598,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                         userRow[TableColumnNamesRightsSpecific.RightName],
                         userRow[TableColumnNamesRightsSpecific.RightExtension],
                         userRow[TableColumnNamesRightsSpecific.TheRight],
-                        dt.Rows.Find(id)[TableColumnNamesRightsSpecificAdvanced.RightGroupValue],
+                        dt.Rows.Find(id)?[TableColumnNamesRightsSpecificAdvanced.RightGroupValue] ?? 0,
                         false);
                 }
             }
@@ -663,7 +663,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                         userRow[TableColumnNamesRightsSpecific.RightName],
                         userRow[TableColumnNamesRightsSpecific.RightExtension],
                         userRow[TableColumnNamesRightsSpecific.TheRight],
-                        dt.Rows.Find(id)[TableColumnNamesRightsSpecificAdvanced.RightGroupValue],
+                        dt.Rows.Find(id)?[TableColumnNamesRightsSpecificAdvanced.RightGroupValue] ?? 0,
                         false);
                 }
             }
@@ -1500,7 +1500,10 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         /// </returns>
         public Return<long> SetInvalidPassword(InvalidPassword upInvalidPassword)
         {
-            DataTable dt = _persistent.GetInvalidPassword(upInvalidPassword.PasswordClear);
+            // The stored row is looked up by its id, as its text may be the one that changes.
+            DataTable dtAll = _persistent.GetInvalidPasswordAll();
+            DataTable dt = dtAll.Clone();
+            foreach (DataRow dr in dtAll.Select(TableColumnNamesInvalidPasswords.InvalidPasswordId + "=" + upInvalidPassword.Id)) dt.ImportRow(dr);
             dt.TableName = TableColumnNamesInvalidPasswords.TableName;
 
             if (upInvalidPassword.Id == -1)
@@ -1574,7 +1577,10 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         /// <returns>Returns an Return value which indicates whether the setting was successfull or not.</returns>
         public Return<long> SetChamber(Chamber cChamber)
         {
-            DataTable dt = _persistent.GetChamber(cChamber.ExternalId);
+            // The stored row is looked up by its id, as its external id may be the one that changes.
+            DataTable dtAll = _persistent.GetChamberAll();
+            DataTable dt = dtAll.Clone();
+            foreach (DataRow dr in dtAll.Select(TableColumnNamesChambers.ChamberId + "=" + cChamber.Id)) dt.ImportRow(dr);
             dt.TableName = TableColumnNamesChambers.TableName;
 
             if (cChamber.Id == -1)

@@ -135,22 +135,22 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
             }
 
             var returnSelecting = _business.GetGroup(GroupName);
-            // A name that already exists is only rejected for a new group, so an existing group
-            // can be saved under its own name.
-            if(returnSelecting.Rows.Count > 0 && GroupId < 0) {
+            // A name that another group already has is rejected, so an existing group can be
+            // saved under its own name.
+            if(returnSelecting.Rows.Count > 0 && (long)returnSelecting.Rows[0][TableColumnNamesGroups.GroupId] != GroupId) {
                 return new Return(false, Properties.Resources.resGroupAlreadyExist);
             }
 
             // Settings are saved first because the group row refers to SettingsId.
             var returnSettings = Settings.SetSettings();
-            if(SettingsId.Equals(-1) && returnSettings.Successful && returnSettings.Data > 1) {
+            if(SettingsId.Equals(-1) && returnSettings.Successful && returnSettings.Data > 0) {
                 SettingsId = returnSettings.Data;
             }
 
             var returnGroup = _business.SetGroup(this);
             // A newly created group takes its Id from the insert result, and rights must get it
             // before SetRights stores them.
-            if(GroupId.Equals(-1) && returnGroup.Successful && returnGroup.Data > 1) {
+            if(GroupId.Equals(-1) && returnGroup.Successful && returnGroup.Data > 0) {
                 GroupId = returnGroup.Data;
                 Rights.GroupId = returnGroup.Data;
             }

@@ -802,10 +802,17 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
             if (dbDataAdapter != null)
                     {
                 dbDataAdapter.SelectCommand = dbCommand;
-                // The adapter is opened explicitly so that Close below always matches. If Fill
-                // throws, the connection is not closed here.
+                // The adapter is opened explicitly so that Close always matches, also when Fill
+                // throws.
                 if (dbConnection != null) dbConnection.Open();
-                dbDataAdapter.Fill(dtsTable);
+                try
+                    {
+                    dbDataAdapter.Fill(dtsTable);
+                    }
+                finally
+                    {
+                    if (dbConnection != null) dbConnection.Close();
+                    }
                     }
 
             if (dbConnection != null) dbConnection.Close();

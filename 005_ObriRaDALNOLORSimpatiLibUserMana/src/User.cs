@@ -231,7 +231,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                                 // ReSharper disable once UselessBinaryOperation
                                                 return new Return<int>(
                                                     actual,
-                                                    Resources.resIsLoggedIn + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToLocalTime().ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
+                                                    Resources.resIsLoggedIn + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
                                                     2);
                                             }
 
@@ -259,7 +259,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                                 // ReSharper disable once UselessBinaryOperation
                                                 return new Return<int>(
                                                     actual,
-                                                    Resources.resIsLoggedIn + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToLocalTime().ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
+                                                    Resources.resIsLoggedIn + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
                                                     2);
                                             }
 
@@ -346,7 +346,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                             // ReSharper disable once UselessBinaryOperation
                                             return new Return<int>(
                                                 actual,
-                                                Resources.resUserIsValid + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToLocalTime().ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
+                                                Resources.resUserIsValid + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
                                                 2);
                                         }
 
@@ -372,7 +372,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                             // ReSharper disable once UselessBinaryOperation
                                             return new Return<int>(
                                                 actual,
-                                                Resources.resUserIsValid + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToLocalTime().ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
+                                                Resources.resUserIsValid + Resources.Combination + Resources.resPasswordExpiresOn_ + Resources.Combination + dPasswordExpireDate.ToShortDateString().ToString(Thread.CurrentThread.CurrentUICulture) + Resources.Combination + Resources.ClipOn + (dPasswordExpireDate - DateTime.Now).Days + Resources.Combination + Resources.resDays + Resources.ClipTo,
                                                 2);
                                         }
                                         
@@ -451,6 +451,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                             }
 
                             IfMustChangePassword = false;
+                            var sOldPasswordMd5 = PasswordMd5Hash;
                             if (SetPasswordWithoutValidation(sNewPasswordClear, sConfirmPasswordClear).Successful)
                             {
                                 if (AdditionalFunctions.IsPart11)
@@ -460,7 +461,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                         var op = new OldPassword();
                                         {
                                             op.UserId = UserId;
-                                            op.Md5Hash = PasswordMd5Hash;
+                                            op.Md5Hash = sOldPasswordMd5;
                                         }
                                         // ReSharper disable once ReturnValueOfPureMethodIsNotUsed
                                         op.Set().Successful.ToString();
@@ -649,20 +650,21 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                 return new Return(false, string.Format(Resources.resUserNameToLong, AdditionalFunctions.MaxUsernameLength));
             }
 
-            if (_business.GetUser(UserName).Rows.Count > 0 && UserId < 0)
+            var dtSameName = _business.GetUser(UserName);
+            if (dtSameName.Rows.Count > 0 && (long)dtSameName.Rows[0][TableColumnNamesUsers.UserId] != UserId)
             {
                 return new Return(false, Resources.resUserAlreadyExist);
             }
 
 
             var retSettingsId = Settings.SetSettings();
-            if (SettingsId.Equals(-1) && retSettingsId.Successful && retSettingsId.Data > 1)
+            if (SettingsId.Equals(-1) && retSettingsId.Successful && retSettingsId.Data > 0)
             {
                 SettingsId = retSettingsId.Data;
             }
 
             var retUserId = _business.SetUser(this);
-            if (UserId.Equals(-1) && retUserId.Successful && retUserId.Data > 1)
+            if (UserId.Equals(-1) && retUserId.Successful && retUserId.Data > 0)
             {
                 UserId = retUserId.Data;
                 Rights.UserId = retUserId.Data;
@@ -698,13 +700,13 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         private Return SetUserWithoutChangeDate()
         {
             var retSettingsId = Settings.SetSettings();
-            if (SettingsId.Equals(-1) && retSettingsId.Successful && retSettingsId.Data > 1)
+            if (SettingsId.Equals(-1) && retSettingsId.Successful && retSettingsId.Data > 0)
             {
                 SettingsId = retSettingsId.Data;
             }
 
             var retUserId = _business.SetUser(this, false);
-            if (UserId.Equals(-1) && retUserId.Successful && retUserId.Data > 1)
+            if (UserId.Equals(-1) && retUserId.Successful && retUserId.Data > 0)
             {
                 UserId = retUserId.Data;
                 Rights.UserId = retUserId.Data;

@@ -8,6 +8,13 @@ namespace Security.Tests.UserManagement
 {
     public class GroupTests : IClassFixture<UmDatabase>
     {
+        private readonly UmDatabase _db;
+
+        public GroupTests(UmDatabase db)
+        {
+            _db = db;
+        }
+
         [Fact]
         public void SetGroup_CreatesAndRefusesDuplicateOrEmptyNames()
         {
@@ -26,6 +33,17 @@ namespace Security.Tests.UserManagement
             var names = new GroupCollection(GroupStates.All).Select(g => g.GroupName).ToList();
             Assert.Single(names, n => n.ToLowerInvariant() == "operators");
             Assert.DoesNotContain("", names);
+
+            var fitters = new Group { GroupName = "Fitters" };
+            Assert.True(Settled(fitters.SetGroup).Successful);
+            fitters.GroupName = "OPERATORS";
+            fitters.Settings.MaxLogins.Value = 4;
+            Return renamed = Settled(fitters.SetGroup);
+            Assert.False(renamed.Successful);
+            Assert.Equal(Text("resGroupAlreadyExist"), renamed.Message);
+            Assert.NotEqual(4, new Group("Fitters").Settings.MaxLogins.Value);
+            fitters.GroupName = "FITTERS";
+            Assert.True(Settled(fitters.SetGroup).Successful);
         }
 
         [Fact]
@@ -80,6 +98,11 @@ namespace Security.Tests.UserManagement
             Assert.False(stored.Rights.SystemRights.ViewReports.Value);
             Assert.True(stored.Rights.SystemRights.ViewReports.InheritedValue);
             Assert.True(stored.Rights.ChamberRights[0].ChangeValues.Value);
+
+            // A group whose rights were never saved has no value to pass on.
+            _db.Execute("DELETE FROM [GroupRightConnector] WHERE groupId = " + group.GroupId);
+            var orphan = new User("lara");
+            Assert.False(orphan.Rights.SystemRights.ViewReports.Value || orphan.Rights.SystemRights.ViewReports.InheritedValue);
         }
     }
 }

@@ -69,21 +69,35 @@ namespace Security.Tests.UserManagement
             Assert.False(new User("carl").IsLoggedIn);
         }
 
-        // The Administrators group's passwords are valid for 60 days, with a hint 7 days before.
+        // The Administrators group's passwords are valid for 60 days, with a hint 7 days before
+        // that names the last day, also in a time zone ahead of UTC.
         [Theory]
         [InlineData(0, 1)]
         [InlineData(55, 2)]
         [InlineData(61, -5)]
         public void PasswordAge_WarnsBeforeAndRefusesAfterExpiry(int daysAgo, int code)
         {
-            User user = AddUser("age" + daysAgo);
-            _db.Execute("UPDATE [Users] SET passwordChangeDate = @value WHERE userId = " + user.UserId, DateTime.Now.AddDays(-daysAgo));
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                User user = AddUser("age" + daysAgo);
+                _db.Execute("UPDATE [Users] SET passwordChangeDate = @value WHERE userId = " + user.UserId, DateTime.Now.AddDays(-daysAgo));
 
-            Return<int> login = new User(user.UserId).AuthenticationAndValidation(Password);
+                Return<int> login = new User(user.UserId).AuthenticationAndValidation(Password);
 
-            Assert.Equal(code, login.Data);
-            Assert.Equal(code > 0, login.Successful);
-            Assert.Equal(code > 0, new User(user.UserId).IsLoggedIn);
+                Assert.Equal(code, login.Data);
+                Assert.Equal(code > 0, login.Successful);
+                Assert.Equal(code > 0, new User(user.UserId).IsLoggedIn);
+                if (code == 2)
+                    Assert.Contains(DateTime.Today.AddDays(60 - daysAgo).ToShortDateString(), login.Message);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         // An active user may be inactive for a period; an inactive one may be active for a period.

@@ -52,6 +52,14 @@ namespace Security.Tests.UserManagement
             Assert.Equal("edith.meyer@example.com", stored.EMail);
             Assert.True(stored.ChangedDate > changedBefore);
 
+            user.UserName = "ADMIN";
+            user.Settings.MaxLogins.InheritFromGroup = false;
+            user.Settings.MaxLogins.Value = 4;
+            Return renamed = Settled(user.SetUser);
+            Assert.False(renamed.Successful);
+            Assert.Equal(Text("resUserAlreadyExist"), renamed.Message);
+            Assert.True(new User("edith").Settings.MaxLogins.InheritFromGroup);
+
             var admin = new User("Admin") { UserName = "Boss", FirstName = "Chief" };
             Assert.True(Settled(admin.SetUser).Successful);
             Assert.Equal("Chief", new User(1).FirstName);
