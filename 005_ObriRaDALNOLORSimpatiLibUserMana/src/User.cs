@@ -451,7 +451,6 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                             }
 
                             IfMustChangePassword = false;
-                            var sOldPasswordMd5 = PasswordMd5Hash;
                             if (SetPasswordWithoutValidation(sNewPasswordClear, sConfirmPasswordClear).Successful)
                             {
                                 if (AdditionalFunctions.IsPart11)
@@ -461,7 +460,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                                         var op = new OldPassword();
                                         {
                                             op.UserId = UserId;
-                                            op.Md5Hash = sOldPasswordMd5;
+                                            op.Md5Hash = PasswordMd5Hash;
                                         }
                                         // ReSharper disable once ReturnValueOfPureMethodIsNotUsed
                                         op.Set().Successful.ToString();
