@@ -1,6 +1,6 @@
 /*
  * ShmHost: a stand-in for the shared memory of the host control program, which the wrapper in
- * 003_ObriRaPosShmWrapper reaches through [DllImport("ShmHost")]. The host program and its native
+ * ObriRa.Pos.Shm.Wrapper reaches through [DllImport("ShmHost")]. The host program and its native
  * library are not part of this repository and cannot be rebuilt, so this library gives the same
  * exports, written from the wrapper's call sites (Chamber.cs, Installation.cs), plus the attach
  * and detach exports its constructors and finalizers use.

@@ -1,7 +1,7 @@
 // Stand-in for the SQL Server Compact 4.0 ADO.NET provider (invariant name
 // "System.Data.SqlServerCe.4.0"), which does not exist for Mono on Linux. It hands every call on to
 // SQLite through Mono.Data.Sqlite; the database file is an SQLite file made from the script in
-// 005_ObriRaDALNOLORSimpatiLibUserMana/src/DB. Register it in the App.config of each program that
+// ObriRa.DALNOLOR.Simpati.Lib.UserManagment/src/DB. Register it in the App.config of each program that
 // uses it (see README). Mono.Data.Sqlite's classes are sealed, so this wraps them:
 // - the connection takes only the Data Source of the connection string, with "\" read as the
 //   directory separator; "Encrypt Database" and "Password" are ignored (the file is not
