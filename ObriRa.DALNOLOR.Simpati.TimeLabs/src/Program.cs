@@ -30,7 +30,7 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
             // Set only by the exact argument -start; it selects self-closing messages instead of
             // modal ones that would wait for a click.
             var runIsFromSimpati = false;
-            var argufound = false;
+            var langArgumentFound = false;
             if (args.Length != 0)
             {
                 foreach (var argument in args)
@@ -54,7 +54,7 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
                             }
                         }
 
-                        argufound = true;
+                        langArgumentFound = true;
                     }
 
                     if (argument == "-start") runIsFromSimpati = true;
@@ -62,7 +62,7 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
             }
 
             // Without a -lang: argument the UI language follows the current formatting culture.
-            if (!argufound)
+            if (!langArgumentFound)
                 Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture;
 
             // An empty plant usage string is treated as the host software not running, so the
@@ -131,7 +131,6 @@ namespace ObriRa.DALNOLOR.Simpati.TimeLabs
                 () =>
                 {
                     MessageBoxAutoClosing.Show(titel, message, icon, MessageboxShowTime);
-                    return;
                 }
             ).Start();
         }
