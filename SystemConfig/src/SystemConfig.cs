@@ -13,10 +13,10 @@ namespace SystemConfig
     public class SystemConfig
     {
         string windowsVersion = Environment.OSVersion.VersionString;
-        char T = Path.DirectorySeparatorChar;
-        char A = Path.AltDirectorySeparatorChar;
-        char P = Path.PathSeparator;
-        char V = Path.VolumeSeparatorChar;
+        char dirSeparator = Path.DirectorySeparatorChar;
+        char altDirSeparator = Path.AltDirectorySeparatorChar;
+        char pathSeparator = Path.PathSeparator;
+        char volumeSeparator = Path.VolumeSeparatorChar;
 
         string pathVarName = "PATH";
         string mySimVar = "simpati";
@@ -51,7 +51,7 @@ namespace SystemConfig
         {
             // The machine-level TEMP path with backslashes turned into forward slashes. Log file
             // paths are then built with '/' so they can be passed to cmd as one token.
-            get { return EachVariable("temp", EnvironmentVariableTarget.Machine).Replace(T, @A); }
+            get { return EachVariable("temp", EnvironmentVariableTarget.Machine).Replace(dirSeparator, altDirSeparator); }
         }
 
         /// <summary>
@@ -72,11 +72,11 @@ namespace SystemConfig
             }
 
             // expPath counts as present only as a whole entry of the variable.
-            if (Array.IndexOf(ptVarValue.Split(P), expPath) < 0)
+            if (Array.IndexOf(ptVarValue.Split(pathSeparator), expPath) < 0)
             {
                 // Appends with ';'. Writing the variable at Machine level needs administrative
                 // rights, and it only affects processes started later.
-                ptVarValue = ptVarValue + P.ToString() + expPath;
+                ptVarValue = ptVarValue + pathSeparator.ToString() + expPath;
                 try
                 {
                     Environment.SetEnvironmentVariable(varName, ptVarValue, EnvironmentVariableTarget.Machine);
@@ -110,7 +110,7 @@ namespace SystemConfig
 
             try
             {
-                ExpandEnvVar(pathVarName, simPath + @T + "system");
+                ExpandEnvVar(pathVarName, simPath + dirSeparator + "system");
             }
             catch (Exception e)
             {
