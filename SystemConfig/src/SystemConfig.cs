@@ -51,7 +51,7 @@ namespace SystemConfig
         {
             // The machine-level TEMP path with backslashes turned into forward slashes. Log file
             // paths are then built with '/' so they can be passed to cmd as one token.
-            get { return EachVariable("temp", EnvironmentVariableTarget.Machine).Replace(dirSeparator, altDirSeparator); }
+            get { return GetVariable("temp", EnvironmentVariableTarget.Machine).Replace(dirSeparator, altDirSeparator); }
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace SystemConfig
 
             try
             {
-                ptVarValue = EachVariable(varName, EnvironmentVariableTarget.Machine);
+                ptVarValue = GetVariable(varName, EnvironmentVariableTarget.Machine);
             }
             catch
             {
@@ -880,18 +880,18 @@ namespace SystemConfig
             }
         }
 
-        public string EachVariable(string var, EnvironmentVariableTarget tgt)
+        public string GetVariable(string name, EnvironmentVariableTarget tgt)
         {
-            string bat = "";
+            string value = "";
             if (tgt == EnvironmentVariableTarget.Process)
             {
-                bat = Environment.GetEnvironmentVariable(var);
+                value = Environment.GetEnvironmentVariable(name);
             }
             else
             {
-                bat = Environment.GetEnvironmentVariable(var, tgt);
+                value = Environment.GetEnvironmentVariable(name, tgt);
             }
-            return bat;
+            return value;
         }
 
         public int ExecuteBat(string batPath, string batFile, string batArguments)
