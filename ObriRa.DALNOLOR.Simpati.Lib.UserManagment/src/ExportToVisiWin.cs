@@ -27,8 +27,8 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         public void ExportRightsFile(int[] iChamberIds) {
             var uUsersUndeleted = new UserCollection(UserStates.Undeleted);
 
-            foreach(var i in iChamberIds) {
-                ExportProcess(uUsersUndeleted, i);
+            foreach(var iChamberId in iChamberIds) {
+                ExportProcess(uUsersUndeleted, iChamberId);
             }
         }
 
@@ -37,8 +37,8 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         /// e.g. 7 gives chamberRights_007.
         /// </summary>
         private void ExportProcess(UserCollection uUsersUndeleted, int chamberId) {
-            var cc = new Chamber(chamberId);
-            if(!cc.EnableUrc)
+            var chamber = new Chamber(chamberId);
+            if(!chamber.EnableUrc)
                 return;
 
             var urcUMConfig = new UserRuntimeConfiguration();

@@ -22,8 +22,8 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         public void ExportRightsFile(int[] iChamberIds) {
             var uUsersUndeleted = new UserCollection(UserStates.Undeleted);
 
-            foreach(var i in iChamberIds) {
-                ExportProcess(uUsersUndeleted, i);
+            foreach(var iChamberId in iChamberIds) {
+                ExportProcess(uUsersUndeleted, iChamberId);
             }
         }
 
@@ -32,8 +32,8 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         /// interface.
         /// </summary>
         private void ExportProcess(UserCollection uUsersUndeleted, int chamberId) {
-            var cc = new Chamber(chamberId);
-            if(!cc.EnableUrc)
+            var chamber = new Chamber(chamberId);
+            if(!chamber.EnableUrc)
                 return;
 
             var umo = new UserManagementObject();
