@@ -310,18 +310,18 @@ namespace SystemConfig
         {
             try
             {
-                RegistryKey os_typeKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey(@"Microsoft\Windows NT\CurrentVersion");
+                RegistryKey osVersionKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey(@"Microsoft\Windows NT\CurrentVersion");
 
                 // "CurrentVersion" is compared as a string. "5.2" and "6.0" kill w3wp.exe, "5.1"
                 // kills aspnet_wp.exe, and any other value kills nothing.
-                string os_type = os_typeKey.GetValue("CurrentVersion", "No Value").ToString();
+                string osVersion = osVersionKey.GetValue("CurrentVersion", "No Value").ToString();
 
-                RegistryKey simpatiVersionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\SimpatiWeb");
+                RegistryKey simpatiWebKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\SimpatiWeb");
                 // A worker process is only killed when the SimpatiWeb key exists. On a machine
                 // without the web part, this method does nothing.
-                if (os_type == "5.2" || os_type == "6.0")
+                if (osVersion == "5.2" || osVersion == "6.0")
                 {
-                    if (simpatiVersionKey != null)
+                    if (simpatiWebKey != null)
                     {
                         if (ExecuteTaskKill("w3wp.exe") != 0)
                         {
@@ -329,9 +329,9 @@ namespace SystemConfig
                         }
                     }
                 }
-                else if (os_type == "5.1")
+                else if (osVersion == "5.1")
                 {
-                    if (simpatiVersionKey != null)
+                    if (simpatiWebKey != null)
                     {
                         if (ExecuteTaskKill("aspnet_wp.exe") != 0)
                         {
