@@ -428,7 +428,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
 
             foreach (DataRow drUser in dtUserSettings.Rows)
             {
-                for (int i = dtUserSettings.Columns.Count, j = 0; j < i; j++)
+                for (int iColumnCount = dtUserSettings.Columns.Count, j = 0; j < iColumnCount; j++)
                 {
                     if (!drUser[j].Equals(-1))
                         dtUserGroupSettings.Rows[0][j] = drUser[j];
@@ -705,22 +705,22 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
         /// <returns>An empty table with a user name column and one column per chamber right</returns>
         public DataTable GetChamberUserRights(long lChamberId)
         {
-            var r = new GroupRightsChamber();
+            var chamberRights = new GroupRightsChamber();
             return new DataTable
             {
                 Columns =
                 {
                     {TableColumnNamesUsers.UserName, typeof (string)},
-                    {r.ChangeChamberConfiguration.Name, typeof (bool)},
-                    {r.ChangeValues.Name, typeof (bool)},
-                    {r.StartPrograms.Name, typeof (bool)},
-                    {r.EditPrograms.Name, typeof (bool)},
-                    {r.QuitErrors.Name, typeof (bool)},
-                    {r.ChangeAlarmsWarnings.Name, typeof (bool)},
-                    {r.DownloadPrograms.Name, typeof (bool)},
-                    {r.ArchivingData.Name, typeof (bool)},
-                    {r.UseScheduler.Name, typeof (bool)},
-                    {r.ReadProcessData.Name, typeof (bool)}
+                    {chamberRights.ChangeChamberConfiguration.Name, typeof (bool)},
+                    {chamberRights.ChangeValues.Name, typeof (bool)},
+                    {chamberRights.StartPrograms.Name, typeof (bool)},
+                    {chamberRights.EditPrograms.Name, typeof (bool)},
+                    {chamberRights.QuitErrors.Name, typeof (bool)},
+                    {chamberRights.ChangeAlarmsWarnings.Name, typeof (bool)},
+                    {chamberRights.DownloadPrograms.Name, typeof (bool)},
+                    {chamberRights.ArchivingData.Name, typeof (bool)},
+                    {chamberRights.UseScheduler.Name, typeof (bool)},
+                    {chamberRights.ReadProcessData.Name, typeof (bool)}
                 }
             };
         }
