@@ -384,12 +384,12 @@ namespace SystemConfig
 
         public void DoCreateProgInfo()
         {
-            string regIISArgs = "";
+            string progInfoArgs = "";
             try
             {
                 // The empty argument string is passed through to CreateProginfoDatas.exe
                 // unchanged. The caller raises an error when the exit code is not zero.
-                if (CreateProgInfo(regIISArgs) != 0)
+                if (CreateProgInfo(progInfoArgs) != 0)
                 {
                     throw new Exception("Error during the execution of CreateProginfoDatas.exe");
                 }
