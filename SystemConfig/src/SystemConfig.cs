@@ -854,7 +854,6 @@ namespace SystemConfig
 
         public int CreateProgInfo(string args)
         {
-            string windir = Environment.GetEnvironmentVariable("windir");
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.FileName = GetSimpatiDirectory() + "\\System\\CreateProginfoDatas.exe";
             startInfo.Arguments = args;
