@@ -659,11 +659,11 @@ namespace SystemConfig
                         {
                             while (!reSrc.EndOfStream)
                             {
-                                string b = reSrc.ReadLine();
-                                if (!b.Contains("98:01:SimLiveGraph::"))
+                                string line = reSrc.ReadLine();
+                                if (!line.Contains("98:01:SimLiveGraph::"))
                                 {
 
-                                    wdDst.WriteLine(b);
+                                    wdDst.WriteLine(line);
                                     wdDst.Flush();
                                 }
                                 else
@@ -672,7 +672,7 @@ namespace SystemConfig
                                     // matching line. The marker "98:01:SimLiveGraph::" is exactly
                                     // 20 characters long, so the marker stays on its own line and
                                     // whatever followed it moves to the next line.
-                                    wdDst.WriteLine(b.Insert(20, "\r\n"));
+                                    wdDst.WriteLine(line.Insert(20, "\r\n"));
                                     wdDst.Flush();
                                 }
                             }
@@ -710,11 +710,11 @@ namespace SystemConfig
                         {
                             while (!reSrc.EndOfStream)
                             {
-                                string b = reSrc.ReadLine();
-                                if (!b.Contains(lineToReplace))
+                                string line = reSrc.ReadLine();
+                                if (!line.Contains(lineToReplace))
                                 {
 
-                                    wdDst.WriteLine(b);
+                                    wdDst.WriteLine(line);
                                     wdDst.Flush();
                                 }
                                 else
@@ -724,7 +724,7 @@ namespace SystemConfig
                                     // after that prefix goes onto a new line. If the match is
                                     // found further inside the line, this substring cuts at the
                                     // wrong place.
-                                    wdDst.WriteLine(b.Substring(lineToReplace.Length));
+                                    wdDst.WriteLine(line.Substring(lineToReplace.Length));
                                     wdDst.Flush();
                                 }
                             }
