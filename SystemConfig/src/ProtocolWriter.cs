@@ -39,12 +39,12 @@ namespace SystemConfig
                     fs.Seek(0, SeekOrigin.End);
                     // Closing the writer also closes the stream. Encoding.Default writes in the
                     // system ANSI code page.
-                    using (StreamWriter l = new StreamWriter(fs, Encoding.Default))
+                    using (StreamWriter logWriter = new StreamWriter(fs, Encoding.Default))
                     {
-                        l.Write(DateTime.Now + ": ");
-                        l.WriteLine(text);
-                        l.Flush();                       
-                        l.Close();
+                        logWriter.Write(DateTime.Now + ": ");
+                        logWriter.WriteLine(text);
+                        logWriter.Flush();                       
+                        logWriter.Close();
                     }
                 }
             }

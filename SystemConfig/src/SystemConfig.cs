@@ -1214,7 +1214,7 @@ namespace SystemConfig
                 lock (fs)
                 {
                     // Written in utf-8, as the header declares.
-                    using (StreamWriter before = new StreamWriter(fs, new UTF8Encoding(false)))
+                    using (StreamWriter configWriter = new StreamWriter(fs, new UTF8Encoding(false)))
                     {
                         writer.WriteMessage("Path: " + GetSimpatiDirectory() + "\\System\\");
                         writer.WriteMessage("File: " + fileName);
@@ -1226,9 +1226,9 @@ namespace SystemConfig
                                            "    <add key=\"arguments\" value=\"-service\"/>\r\n" +
                                            "  </appSettings>\r\n" +
                                            "</configuration>";
-                        before.Write(xmlConfig);
-                        before.Flush();
-                        before.Close();
+                        configWriter.Write(xmlConfig);
+                        configWriter.Flush();
+                        configWriter.Close();
                     }
                 }
             }
