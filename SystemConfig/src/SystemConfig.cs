@@ -938,7 +938,7 @@ namespace SystemConfig
         }
 
         private void AddRegistrySecurity(RegistryKey baseKey, string keyName, string account,
-                RegistryRights rights, AccessControlType contrType)
+                RegistryRights rights, AccessControlType controlType)
         {
             //Zuerst wird der Zugriff mit der Berechtigung "ChangePermissions" angefordert.
             try
@@ -955,7 +955,7 @@ namespace SystemConfig
                 //Danach werden Sie mit dem benötigten Zugriff erweitert.
 
                 RegistryAccessRule accRule = new RegistryAccessRule(account.TrimStart("\"".ToCharArray()).TrimEnd("\"".ToCharArray()),
-                    rights, InheritanceFlags.ContainerInherit, PropagationFlags.None, contrType);
+                    rights, InheritanceFlags.ContainerInherit, PropagationFlags.None, controlType);
 
                 regSec.AddAccessRule(accRule);
                 //Zum Abschluss werden die veränderten Zugriffsberechtigungen auf den Schlüssel angewandt.
