@@ -19,7 +19,7 @@ namespace SystemConfig
         char volumeSeparator = Path.VolumeSeparatorChar;
 
         string pathVarName = "PATH";
-        string mySimVar = "simpati";
+        string simpatiKeyName = "simpati";
 
         /// <summary>
         /// Keeps only the drive letter plus ':' of the system directory, for example "C:". The
@@ -125,7 +125,7 @@ namespace SystemConfig
                 // Reads the default value of HKLM\SOFTWARE\simpati. Callers test for the "No
                 // Value" sentinel. A missing key gives a NullReferenceException, which is not one
                 // of the exceptions caught below.
-                return Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey(mySimVar).GetValue("", "No Value").ToString();
+                return Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey(simpatiKeyName).GetValue("", "No Value").ToString();
             }
             catch (ObjectDisposedException e)
             {
