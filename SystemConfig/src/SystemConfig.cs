@@ -55,7 +55,7 @@ namespace SystemConfig
         }
 
         /// <summary>
-        /// Adds expPath to a machine-wide environment variable unless its text is already in it.
+        /// Adds expPath to a machine-wide environment variable unless it is already one of its entries.
         /// Each call adds at most one entry.
         /// </summary>
         private void ExpandEnvVar(string varName, string expPath)
