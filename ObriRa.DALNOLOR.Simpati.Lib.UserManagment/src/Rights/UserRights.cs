@@ -92,13 +92,13 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
                 else
                 {
                     var iChamberId = 0;
-                    var sRigndtExtension = drUserRight[TableColumnNamesRightsSpecificAdvanced.RightExtension].ToString();
+                    var sRightExtension = drUserRight[TableColumnNamesRightsSpecificAdvanced.RightExtension].ToString();
                     // The chamber id is the text after the first '#', so an extension "x#7" gives
                     // chamber 7. Without a '#' the row belongs to the all-chambers entry 0. A
                     // non-numeric tail throws a FormatException.
-                    if (sRigndtExtension.Contains('#'))
+                    if (sRightExtension.Contains('#'))
                     {
-                        iChamberId = System.Convert.ToInt32(sRigndtExtension.Substring(sRigndtExtension.IndexOf('#') + 1));
+                        iChamberId = System.Convert.ToInt32(sRightExtension.Substring(sRightExtension.IndexOf('#') + 1));
                     }
                     else
                     {
