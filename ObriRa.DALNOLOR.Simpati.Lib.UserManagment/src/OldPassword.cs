@@ -33,14 +33,14 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         public OldPassword(DataRow drOldPassword) {
             var dtOldPassword = drOldPassword.Table.Clone();
             dtOldPassword.ImportRow(drOldPassword);
-            LoadInvalidPassword(dtOldPassword);
+            LoadOldPassword(dtOldPassword);
         }
 
         #endregion
 
         #region Private Methods
 
-        private void LoadInvalidPassword(DataTable dtOldPasswords) {
+        private void LoadOldPassword(DataTable dtOldPasswords) {
             UserId = -1;
             Md5Hash = string.Empty;
             
