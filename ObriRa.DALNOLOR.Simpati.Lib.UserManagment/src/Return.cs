@@ -24,14 +24,14 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
 
 
 
-  public class Return<TYpeValue> : Return
+  public class Return<TValue> : Return
   {
-    public TYpeValue Data { get; private set; }
+    public TValue Data { get; private set; }
 
     /// <summary>
     /// Data is stored even when bSuccessful is false; check Successful before trusting it.
     /// </summary>
-    public Return(bool bSuccessful, TYpeValue vtData) : base(bSuccessful)
+    public Return(bool bSuccessful, TValue vtData) : base(bSuccessful)
     {
       Data = vtData;
     }
@@ -42,7 +42,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
     }
 
 
-    public Return(bool bSuccessful, string sMessage, TYpeValue vtData) : base(bSuccessful, sMessage)
+    public Return(bool bSuccessful, string sMessage, TValue vtData) : base(bSuccessful, sMessage)
     {
       Data = vtData;
     }
