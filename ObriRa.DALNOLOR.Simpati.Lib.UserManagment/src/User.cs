@@ -555,8 +555,8 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment
                 {
                     new Thread(() =>
                     {
-                        var exportToWebSeason = new ExportToVisiWin();
-                        exportToWebSeason.ExportRightsFile();
+                        var exportToVisiWin = new ExportToVisiWin();
+                        exportToVisiWin.ExportRightsFile();
                     }).Start();
                     new Thread(() =>
                     {
