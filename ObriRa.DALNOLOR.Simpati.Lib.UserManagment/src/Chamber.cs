@@ -40,8 +40,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
         /// Loads the chamber whose external id matches; throws if the lookup returns no rows.
         /// </summary>
         public Chamber(int iExternalId) {
-            var dtChamber = _business.GetChamber(iExternalId);
-            LoadChamber(dtChamber);
+            LoadChamber(_business.GetChamber(iExternalId));
         }
 
         public Chamber(DataRow drChamber) {
@@ -139,8 +138,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
             var dtChambers = _business.GetChamberAll();
 
             for(var i = 0; i < dtChambers.Rows.Count; i++) {
-                var x = new Chamber(dtChambers.Rows[i]);
-                Add(x);
+                Add(new Chamber(dtChambers.Rows[i]));
             }
         }
 

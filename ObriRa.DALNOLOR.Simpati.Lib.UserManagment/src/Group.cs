@@ -94,8 +94,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
 
         public bool IsNewGroupNameExists(String sGroupName)
         {
-            var returnObject = _business.GetGroup(sGroupName);
-            if(returnObject.Rows.Count > 0)
+            if(_business.GetGroup(sGroupName).Rows.Count > 0)
             {
                 return true;
             }

@@ -38,8 +38,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment {
             DataTable dtInvalidPasswords = _business.GetInvalidPasswordAll();
 
             for(int i = 0; i < dtInvalidPasswords.Rows.Count; i++) {
-                var x = new InvalidPassword(dtInvalidPasswords.Rows[i]);
-                Add(x);
+                Add(new InvalidPassword(dtInvalidPasswords.Rows[i]));
             }
         }
 
