@@ -64,27 +64,27 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
             ChamberRights = new GroupRightsChamberCollection();
 
             //Load rights by group id.
-            foreach (System.Data.DataRow drUserRight in _business.GetGroupRights(lGroupId).Rows)
+            foreach (System.Data.DataRow drGroupRight in _business.GetGroupRights(lGroupId).Rows)
             {
                 //Load system right.
-                if (drUserRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString() == "-2")
+                if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString() == "-2")
                 {
                     // A RightExtension of "-2" marks a system right, and the row is matched by
                     // name, so a name missing from the rights table leaves that right at its
                     // default. TheRight is cast to int, so a value of another type throws
                     // InvalidCastException.
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.LockSimpati.Name)
-                    { SystemRights.LockSimpati.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.CloseSimpati.Name)
-                    { SystemRights.CloseSimpati.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ChangeSystemConfiguration.Name)
-                    { SystemRights.ChangeSystemConfiguration.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ElectronicSignatures.Name)
-                    { SystemRights.ElectronicSignatures.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ViewReports.Name)
-                    { SystemRights.ViewReports.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.UseUserManagement.Name)
-                    { SystemRights.UseUserManagement.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.LockSimpati.Name)
+                    { SystemRights.LockSimpati.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.CloseSimpati.Name)
+                    { SystemRights.CloseSimpati.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ChangeSystemConfiguration.Name)
+                    { SystemRights.ChangeSystemConfiguration.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ElectronicSignatures.Name)
+                    { SystemRights.ElectronicSignatures.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.ViewReports.Name)
+                    { SystemRights.ViewReports.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == SystemRights.UseUserManagement.Name)
+                    { SystemRights.UseUserManagement.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
                 }
 
                 //Load chamber rights.
@@ -93,7 +93,7 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
                     // Every extension other than "-2" is taken as a chamber right. "...#5" gives
                     // chamber 5, and an extension without '#' gives 0, the "all chambers" entry.
                     int iChamberId;
-                    string sChamberId = drUserRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString();
+                    string sChamberId = drGroupRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString();
 
                     //Get chamber id.
                     if (sChamberId.Contains("#"))
@@ -141,28 +141,28 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
                     }
 
                     //Loads the chamber rights.
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeChamberConfiguration.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].ChangeChamberConfiguration, drUserRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeChamberConfiguration.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].ChangeChamberConfiguration, drGroupRight, iChamberId); }
                     // A chamber right is matched by name in the same way as a system right. If
                     // several rows have the same name for one chamber, the last one wins.
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeValues.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].ChangeValues, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].StartPrograms.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].StartPrograms, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].EditPrograms.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].EditPrograms, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].QuitErrors.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].QuitErrors, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeAlarmsWarnings.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].ChangeAlarmsWarnings, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].DownloadPrograms.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].DownloadPrograms, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ArchivingData.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].ArchivingData, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].UseScheduler.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].UseScheduler, drUserRight, iChamberId); }
-                    if (drUserRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ReadProcessData.Name)
-                    { LoadChamberRight(ChamberRights[iChamberId].ReadProcessData, drUserRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeValues.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].ChangeValues, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].StartPrograms.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].StartPrograms, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].EditPrograms.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].EditPrograms, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].QuitErrors.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].QuitErrors, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ChangeAlarmsWarnings.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].ChangeAlarmsWarnings, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].DownloadPrograms.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].DownloadPrograms, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ArchivingData.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].ArchivingData, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].UseScheduler.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].UseScheduler, drGroupRight, iChamberId); }
+                    if (drGroupRight[DB.TableColumnNamesRightsSpecific.RightName].ToString() == ChamberRights[iChamberId].ReadProcessData.Name)
+                    { LoadChamberRight(ChamberRights[iChamberId].ReadProcessData, drGroupRight, iChamberId); }
                 }
             }
         }
@@ -172,20 +172,20 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
         /// Loads one chamber rights.
         /// </summary>
         /// <param name="crChamberRight">The chamber right to load.</param>
-        /// <param name="drUserRight">Data read from the database.</param>
+        /// <param name="drGroupRight">Data read from the database.</param>
         /// <param name="lChamberId">The id of the chamber.</param>
-        private void LoadChamberRight(GroupRightChamber crChamberRight, System.Data.DataRow drUserRight, long lChamberId)
+        private void LoadChamberRight(GroupRightChamber crChamberRight, System.Data.DataRow drGroupRight, long lChamberId)
         {
             // A specific chamber marks the right as its own. The "all chambers" entry stores the
             // value as the inherited default as well.
             if (lChamberId > 0)
             { crChamberRight.FromAllChamber = false; }
             else
-            { crChamberRight.InheritedValue = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
+            { crChamberRight.InheritedValue = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]); }
 
             // The value is always taken from the row, whether it belongs to a specific chamber or
             // to "all chambers".
-            crChamberRight.Value = Convert.ToBoolean((int)drUserRight[DB.TableColumnNamesRightsSpecific.TheRight]);
+            crChamberRight.Value = Convert.ToBoolean((int)drGroupRight[DB.TableColumnNamesRightsSpecific.TheRight]);
         }
 
 
