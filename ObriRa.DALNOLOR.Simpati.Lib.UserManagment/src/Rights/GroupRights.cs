@@ -93,11 +93,11 @@ namespace ObriRa.DALNOLOR.Simpati.Lib.UserManagment.Rights
                     // Every extension other than "-2" is taken as a chamber right. "...#5" gives
                     // chamber 5, and an extension without '#' gives 0, the "all chambers" entry.
                     int iChamberId;
-                    string sChamberId = drGroupRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString();
+                    string sRightExtension = drGroupRight[DB.TableColumnNamesRightsSpecific.RightExtension].ToString();
 
                     //Get chamber id.
-                    if (sChamberId.Contains("#"))
-                    { iChamberId = System.Convert.ToInt32(sChamberId.Substring(sChamberId.IndexOf('#') + 1)); }
+                    if (sRightExtension.Contains("#"))
+                    { iChamberId = System.Convert.ToInt32(sRightExtension.Substring(sRightExtension.IndexOf('#') + 1)); }
                     else
                     { iChamberId = 0; }
 
