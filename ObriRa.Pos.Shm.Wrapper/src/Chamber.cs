@@ -53,9 +53,7 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
          nameP = (sbyte*)nameH.ToPointer();
          Glue.Self_WriteLastError(m_pChamber, nameP);
-         // Converts back to the same address that was allocated, so FreeHGlobal releases exactly
-         // that block. FreeHGlobal on IntPtr.Zero does nothing.
-         nameH = (IntPtr)nameP;
+         // FreeHGlobal on IntPtr.Zero does nothing.
          Marshal.FreeHGlobal(nameH);
       }
 
@@ -88,7 +86,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
          nameP = (sbyte*)nameH.ToPointer();
          Glue.Self_SetLName(m_pChamber, nameP);
-         nameH = (IntPtr)nameP;
          Marshal.FreeHGlobal(nameH);
       }
 
@@ -105,7 +102,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
          nameP = (sbyte*)nameH.ToPointer();
          Glue.Self_SetSName(m_pChamber, nameP);
-         nameH = (IntPtr)nameP;
          Marshal.FreeHGlobal(nameH);
       }
 
@@ -184,7 +180,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
       	nameP = (sbyte*)nameH.ToPointer();
 	 	Glue.Self_DeleteShmFile(nameP);
-         nameH = (IntPtr)nameP;
          Marshal.FreeHGlobal(nameH);
       }
 
@@ -233,7 +228,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetSymbolName(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -250,7 +244,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetManualName(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -287,7 +280,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetNameUser(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -314,7 +306,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          sPathH = Marshal.StringToHGlobalAnsi(sPath);
       	sPathP = (sbyte*)sPathH.ToPointer();
 		Glue.Self_SetArchivePath(m_pChamber, sPathP);
-		sPathH = (IntPtr)sPathP;
         Marshal.FreeHGlobal(sPathH);
       }
 
@@ -331,7 +322,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          sPathH = Marshal.StringToHGlobalAnsi(sPath);
 		sPathP = (sbyte*)sPathH.ToPointer();
       	Glue.Self_SetPrgPath(m_pChamber, sPathP);
-        sPathH = (IntPtr)sPathP;
         Marshal.FreeHGlobal(sPathH);
    }
 
@@ -453,7 +443,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetRs232ComName(m_pChamber, nameP, no);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -489,7 +478,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(sParity);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetRs232Parity(m_pChamber, nameP, no);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -836,11 +824,8 @@ namespace ObriRa.Pos.Shm.Wrapper
 		coCommand = new string(coCommandP);
 		no = new string(noP);
         // All three buffers are freed only after every read is complete.
-        commandH = (IntPtr)commandP;
         Marshal.FreeHGlobal(commandH);
-        coCommandH = (IntPtr)coCommandP;
         Marshal.FreeHGlobal(coCommandH);
-        noH = (IntPtr)noP;
         Marshal.FreeHGlobal(noH);
 		
 		return retVal;
@@ -864,7 +849,6 @@ namespace ObriRa.Pos.Shm.Wrapper
         valueH = Marshal.StringToHGlobalAnsi(value);
 		valueP = (sbyte*)valueH.ToPointer();
       	Glue.Self_WriteReportEntry(m_pChamber, valueP, code);
-        valueH = (IntPtr)valueP;
         Marshal.FreeHGlobal(valueH);
       }
 
@@ -899,7 +883,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogInputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -911,7 +894,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogInputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -923,7 +905,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          unitH = Marshal.StringToHGlobalAnsi(unit);
 		unitP = (sbyte*)unitH.ToPointer();
       	Glue.Self_SetAnalogInputUnit(m_pChamber, index, unitP);
-        unitH = (IntPtr)unitP;
         Marshal.FreeHGlobal(unitH);
       }
       
@@ -1110,7 +1091,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogInputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
       
@@ -1122,7 +1102,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogInputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1134,7 +1113,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          unitH = Marshal.StringToHGlobalAnsi(unit);
 		unitP = (sbyte*)unitH.ToPointer();
       	Glue.Self_SetAnalogInputUnit(m_pChamber, index, unitP);
-        unitH = (IntPtr)unitP;
         Marshal.FreeHGlobal(unitH);
       }
 
@@ -1309,7 +1287,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetControllerLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1321,7 +1298,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetControllerSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1333,7 +1309,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          unitH = Marshal.StringToHGlobalAnsi(unit);
 		unitP = (sbyte*)unitH.ToPointer();
       	Glue.Self_SetControllerUnit(m_pChamber, index, unitP);
-        unitH = (IntPtr)unitP;
         Marshal.FreeHGlobal(unitH);
       }
       
@@ -1619,7 +1594,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetControllerLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1631,7 +1605,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetControllerSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1643,7 +1616,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          unitH = Marshal.StringToHGlobalAnsi(unit);
 		unitP = (sbyte*)unitH.ToPointer();
       	Glue.Self_SetControllerUnit(m_pChamber, index, unitP);
-        unitH = (IntPtr)unitP;
         Marshal.FreeHGlobal(unitH);
       }
       
@@ -1954,7 +1926,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1966,7 +1937,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
       	nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -1978,7 +1948,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputUnit(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
       
@@ -2114,7 +2083,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2126,7 +2094,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
       	nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2138,7 +2105,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetAnalogOutputUnit(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
     
@@ -2269,7 +2235,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalInputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2281,7 +2246,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalInputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2390,7 +2354,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalInputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2402,7 +2365,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalInputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2507,7 +2469,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalOutputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2519,7 +2480,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalOutputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2624,7 +2584,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalOutputLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2636,7 +2595,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetDigitalOutputSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2706,7 +2664,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          textH = Marshal.StringToHGlobalAnsi(text);
 		textP = (sbyte*)textH.ToPointer();
       	Glue.Self_SetErrorText(m_pChamber, index, textP);
-        textH = (IntPtr)textP;
         Marshal.FreeHGlobal(textH);
       }
 
@@ -2751,7 +2708,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          textH = Marshal.StringToHGlobalAnsi(text);
 		textP = (sbyte*)textH.ToPointer();
       	Glue.Self_SetErrorTextById(m_pChamber, id, textP);
-        textH = (IntPtr)textP;
         Marshal.FreeHGlobal(textH);
       }
 
@@ -2811,7 +2767,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          textH = Marshal.StringToHGlobalAnsi(text);
 		textP = (sbyte*)textH.ToPointer();
       	Glue.Self_SetErrorText(m_pChamber, index, textP);
-        textH = (IntPtr)textP;
         Marshal.FreeHGlobal(textH);
       }
 
@@ -2853,7 +2808,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          textH = Marshal.StringToHGlobalAnsi(text);
 		textP = (sbyte*)textH.ToPointer();
       	Glue.Self_SetErrorTextById(m_pChamber, id, textP);
-        textH = (IntPtr)textP;
         Marshal.FreeHGlobal(textH);
       }
 
@@ -2965,7 +2919,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2977,7 +2930,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -2989,7 +2941,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterUnit(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3001,7 +2952,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterErrorText(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3158,7 +3108,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterLName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3170,7 +3119,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterSName(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3182,7 +3130,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterUnit(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3194,7 +3141,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetCounterErrorText(m_pChamber, index, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3264,7 +3210,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_StartArchiv(m_pChamber, nameP, timeNormal, timeTurbo, (archiveConditional ? 1 : 0));
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3281,7 +3226,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetArchiveNameStarter(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3293,7 +3237,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetArchiveNameStopper(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3305,7 +3248,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetArchiveName(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3336,7 +3278,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          commentH = Marshal.StringToHGlobalAnsi(comment);
 		commentP = (sbyte*)commentH.ToPointer();
       	Glue.Self_SetArchiveComment(m_pChamber, commentP);
-        commentH = (IntPtr)commentP;
         Marshal.FreeHGlobal(commentH);
       }
 
@@ -3492,7 +3433,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          prgNameH = Marshal.StringToHGlobalAnsi(prgName);
 		prgNameP = (sbyte*)prgNameH.ToPointer();
       	Glue.Self_DoZpgDownload(m_pChamber, prgNameP, mem);
-        prgNameH = (IntPtr)prgNameP;
         Marshal.FreeHGlobal(prgNameH);
       }
 
@@ -3509,7 +3449,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          prgNameH = Marshal.StringToHGlobalAnsi(prgName);
 		prgNameP = (sbyte*)prgNameH.ToPointer();
       	Glue.Self_StartZpgPrg(m_pChamber, prgNameP, val);
-        prgNameH = (IntPtr)prgNameP;
         Marshal.FreeHGlobal(prgNameH);
       }
 
@@ -3614,7 +3553,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetZpgPrgListName(m_pChamber, num, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3631,7 +3569,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetZpgPrgName(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3643,7 +3580,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetZpgPrgDownName(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3655,7 +3591,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetZpgNameStopper(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3667,7 +3602,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          nameH = Marshal.StringToHGlobalAnsi(name);
 		nameP = (sbyte*)nameH.ToPointer();
       	Glue.Self_SetZpgNameStarter(m_pChamber, nameP);
-        nameH = (IntPtr)nameP;
         Marshal.FreeHGlobal(nameH);
       }
 
@@ -3834,7 +3768,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          hostH = Marshal.StringToHGlobalAnsi(host);
 		hostP = (sbyte*)hostH.ToPointer();
       	Glue.Self_SetTCPIP_Host(m_pChamber, hostP, no);
-        hostH = (IntPtr)hostP;
         Marshal.FreeHGlobal(hostH);
       }
 
@@ -3868,9 +3801,7 @@ namespace ObriRa.Pos.Shm.Wrapper
          hostH = Marshal.StringToHGlobalAnsi(host);
 		hostP = (sbyte*)hostH.ToPointer();
       	Glue.Self_SetRemoteUserHostName(m_pChamber, userP, hostP);
-        userH = (IntPtr)userP;
         Marshal.FreeHGlobal(userH);
-        hostH = (IntPtr)hostP;
         Marshal.FreeHGlobal(hostH);
       }
 
@@ -3892,7 +3823,6 @@ namespace ObriRa.Pos.Shm.Wrapper
 			prgNameH = Marshal.StringToHGlobalAnsi(prgName);
 			prgNameP = (sbyte*)prgNameH.ToPointer();
 			Glue.Self_ProgDownload(m_pChamber, prgNameP, (UInt16)prgPlace);
-			prgNameH = (IntPtr)prgNameP;
 			Marshal.FreeHGlobal(prgNameH);
 		}
       }
@@ -3912,7 +3842,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          prgnameH = Marshal.StringToHGlobalAnsi(progname);
 		prgnameP = (sbyte*)prgnameH.ToPointer();
       	Glue.Self_ProgConvert(m_pChamber, (UInt16)convert, prgnameP);
-        prgnameH = (IntPtr)prgnameP;
         Marshal.FreeHGlobal(prgnameH);
       }
 
@@ -3956,7 +3885,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          txtH = Marshal.StringToHGlobalAnsi(txt);
 		txtP = (sbyte*)txtH.ToPointer();
       	Glue.Self_SetOrderNo(m_pChamber, txtP);
-        txtH = (IntPtr)txtP;
         Marshal.FreeHGlobal(txtH);
       }
 
@@ -3972,7 +3900,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          txtH = Marshal.StringToHGlobalAnsi(txt);
 		txtP = (sbyte*)txtH.ToPointer();
       	Glue.Self_SetFlashVer(m_pChamber, txtP);
-        txtH = (IntPtr)txtP;
         Marshal.FreeHGlobal(txtH);
       }
 
@@ -3988,7 +3915,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          txtH = Marshal.StringToHGlobalAnsi(txt);
 		txtP = (sbyte*)txtH.ToPointer();
       	Glue.Self_SetSpsVer(m_pChamber, txtP);
-        txtH = (IntPtr)txtP;
         Marshal.FreeHGlobal(txtH);
       }
 
@@ -4017,7 +3943,6 @@ namespace ObriRa.Pos.Shm.Wrapper
          txtH = Marshal.StringToHGlobalAnsi(txt);
 		txtP = (sbyte*)txtH.ToPointer();
       	Glue.Self_SetTouchVer(m_pChamber, txtP);
-        txtH = (IntPtr)txtP;
         Marshal.FreeHGlobal(txtH);
       }
 

@@ -74,10 +74,9 @@ namespace ObriRa.Pos.Shm.Wrapper
             // The cast to ushort keeps only the low 16 bits of code. For example, 65537 arrives as
             // 1 and -1 arrives as 65535.
             NativeMethods.WriteRptEntry1(m_pUnit, ptr, (ushort)code);
-            var intPtr2 = new IntPtr((void*)ptr);
             // The buffer must be freed only after the native call returns, because the native side
             // reads it through ptr during the call.
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(intPtr);
         }
 
 
@@ -106,8 +105,7 @@ namespace ObriRa.Pos.Shm.Wrapper
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
             NativeMethods.SetSystemPath1(m_pUnit, ptr);
-            var intPtr2 = new IntPtr((void*)ptr);
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(intPtr);
         }
 
 
@@ -124,8 +122,7 @@ namespace ObriRa.Pos.Shm.Wrapper
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
             NativeMethods.SetReportPath1(m_pUnit, ptr);
-            var intPtr2 = new IntPtr((void*)ptr);
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(intPtr);
         }
 
 
@@ -142,8 +139,7 @@ namespace ObriRa.Pos.Shm.Wrapper
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
             NativeMethods.SetHelpPath1(m_pUnit, ptr);
-            var intPtr2 = new IntPtr((void*)ptr);
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(intPtr);
         }
 
 
@@ -160,8 +156,7 @@ namespace ObriRa.Pos.Shm.Wrapper
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
             NativeMethods.SetInitPath1(m_pUnit, ptr);
-            var intPtr2 = new IntPtr((void*)ptr);
-            Marshal.FreeHGlobal(intPtr2);
+            Marshal.FreeHGlobal(intPtr);
         }
 
 
