@@ -458,12 +458,12 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void SetRs232Data(UInt16 val, UInt16 no)
       {
-      	Glue.Self_SetRs232Data(m_pChamber, (UInt16)val, no);
+      	Glue.Self_SetRs232Data(m_pChamber, val, no);
       }
 
       unsafe public void SetRs232Stop(UInt16 val, UInt16 no)
       {
-      	Glue.Self_SetRs232Stop(m_pChamber, (int)val, no);
+      	Glue.Self_SetRs232Stop(m_pChamber, val, no);
       }
 
       /// <summary>
@@ -503,7 +503,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public UInt16 GetRs232Data(UInt16 no)
       {
-      	return (UInt16)Glue.Self_GetRs232Data(m_pChamber, no);
+      	return Glue.Self_GetRs232Data(m_pChamber, no);
       }
 
       unsafe public UInt16 GetRs232Stop(UInt16 no)
@@ -518,17 +518,17 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void SetPowerFailureTime(UInt16 val)
       {
-      	Glue.Self_SetPowerFailureTime(m_pChamber, (UInt16)val);
+      	Glue.Self_SetPowerFailureTime(m_pChamber, val);
       }
 
       unsafe public void SetPowerFailureNomCh(UInt16 val)
       {
-      	Glue.Self_SetPowerFailureNomCh(m_pChamber, (UInt16)val);
+      	Glue.Self_SetPowerFailureNomCh(m_pChamber, val);
       }
 
       unsafe public void SetPowerFailureActCh(UInt16 val)
       {
-      	Glue.Self_SetPowerFailureActCh(m_pChamber, (UInt16)val);
+      	Glue.Self_SetPowerFailureActCh(m_pChamber, val);
       }
 
       /// <summary>
@@ -1776,17 +1776,17 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public SByte GetCV_SetRed(UInt16 index)
       {
-      	return (SByte)GetControllerSetRed(index);
+      	return GetControllerSetRed(index);
       }
 
       unsafe public SByte GetCV_SetGreen(UInt16 index)
       {
-      	return (SByte)GetControllerSetGreen(index);
+      	return GetControllerSetGreen(index);
       }
 
       unsafe public SByte GetCV_SetBlue(UInt16 index)
       {
-      	return (SByte)GetControllerSetBlue(index);
+      	return GetControllerSetBlue(index);
       }
 
       unsafe public SByte GetCV_ActRed(UInt16 index)
@@ -3308,7 +3308,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void SetArchiveOption(UInt16 value)
       {
-      	Glue.Self_SetArchiveOption(m_pChamber, (UInt16)value);
+      	Glue.Self_SetArchiveOption(m_pChamber, value);
       }
 
       /// <summary>
@@ -3316,17 +3316,17 @@ namespace ObriRa.Pos.Shm.Wrapper
       /// </summary>
       unsafe public void DelArchivOption(UInt16 value)
       {
-      	Glue.Self_DelArchivOption(m_pChamber, (UInt16)value);
+      	Glue.Self_DelArchivOption(m_pChamber, value);
       }
 
       unsafe public void SetArchiveActPage(UInt16 value)
       {
-      	Glue.Self_SetArchiveActPage(m_pChamber, (UInt16)value);
+      	Glue.Self_SetArchiveActPage(m_pChamber, value);
       }
 
       unsafe public void SetArchiveReserve(UInt16 index, UInt16 value)
       {
-      	Glue.Self_SetArchiveReserve(m_pChamber, index, (UInt16)value);
+      	Glue.Self_SetArchiveReserve(m_pChamber, index, value);
       }
 
       /// <summary>
@@ -3399,17 +3399,17 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public UInt16 GetArchiveOption()
       {
-      	return (UInt16)Glue.Self_GetArchiveOption(m_pChamber);
+      	return Glue.Self_GetArchiveOption(m_pChamber);
       }
 
       unsafe public UInt16 GetArchiveActPage()
       {
-      	return (UInt16)Glue.Self_GetArchiveActPage(m_pChamber);
+      	return Glue.Self_GetArchiveActPage(m_pChamber);
       }
 
       unsafe public UInt16 GetArchiveReserve(UInt16 index)
       {
-      	return (UInt16)Glue.Self_GetArchiveReserve(m_pChamber, index);
+      	return Glue.Self_GetArchiveReserve(m_pChamber, index);
       }
 
       unsafe public SByte GetArchiveFlags(UInt16 index)
@@ -3747,12 +3747,12 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public UInt16 GetTCPIP_Port(UInt16 no)
       {
-      	return (UInt16)Glue.Self_GetTCPIP_Port(m_pChamber, no);
+      	return Glue.Self_GetTCPIP_Port(m_pChamber, no);
       }
 
       unsafe public UInt16 GetComInterface(UInt16 no)
       {
-      	return (UInt16)Glue.Self_GetComInterface(m_pChamber, no);
+      	return Glue.Self_GetComInterface(m_pChamber, no);
       }
 
       unsafe public void SetComInterface(UInt16 ifcTyp, UInt16 no)
@@ -3829,7 +3829,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void ProgStart(int prgPlace, int loops)
       {
-      	Glue.Self_ProgStart(m_pChamber, (int)prgPlace, loops);
+      	Glue.Self_ProgStart(m_pChamber, prgPlace, loops);
       }
 
       /// <summary>
@@ -3847,22 +3847,22 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void SetProcessAction(int art)
       {
-      	Glue.Self_SetProcessAction(m_pChamber, (int)art);
+      	Glue.Self_SetProcessAction(m_pChamber, art);
       }
 
       unsafe public int GetProcessAction()
       {
-      	return (int)Glue.Self_GetProcessAction(m_pChamber);
+      	return Glue.Self_GetProcessAction(m_pChamber);
       }
 
       unsafe public void SetProcessState(int state)
       {
-      	Glue.Self_SetProcessState(m_pChamber, (int)state);
+      	Glue.Self_SetProcessState(m_pChamber, state);
       }
 
       unsafe public int GetProcessState()
       {
-      	return (int)Glue.Self_GetProcessState(m_pChamber);
+      	return Glue.Self_GetProcessState(m_pChamber);
       }
 
       /// <summary>
@@ -3870,12 +3870,12 @@ namespace ObriRa.Pos.Shm.Wrapper
       /// </summary>
       unsafe public void SetProgress(int percent)
       {
-      	Glue.Self_SetProgress(m_pChamber, (int)percent);
+      	Glue.Self_SetProgress(m_pChamber, percent);
       }
 
       unsafe public int GetProgress()
       {
-      	return (int)Glue.Self_GetProgress(m_pChamber);
+      	return Glue.Self_GetProgress(m_pChamber);
       }
 
       unsafe public void SetOrderNo(string txt)
@@ -3925,15 +3925,12 @@ namespace ObriRa.Pos.Shm.Wrapper
 
       unsafe public void SetSpsSize(int size)
       {
-      	Glue.Self_SetSpsSize(m_pChamber, (int)size);
+      	Glue.Self_SetSpsSize(m_pChamber, size);
       }
 
-      /// <summary>
-      /// Int32 and int are the same type, so the cast changes nothing.
-      /// </summary>
       unsafe public Int32 getSpsSize()
       {
-      	return (int)Glue.Self_getSpsSize(m_pChamber);
+      	return Glue.Self_getSpsSize(m_pChamber);
       }
 
       unsafe public void SetTouchVer(string txt)
