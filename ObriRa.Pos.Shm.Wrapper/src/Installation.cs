@@ -17,8 +17,7 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Builds a managed copy of the native null-terminated string, so the result stays
             // valid whatever the native side does with its buffer later.
-            string text = new string(NativeMethods.GetChambers1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetChambers1(m_pUnit));
         }
 
 
@@ -26,15 +25,13 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Reads the same native source as GetChambers, so both methods always return the same
             // text.
-            string text = new string(NativeMethods.GetChambers1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetChambers1(m_pUnit));
         }
 
 
         public unsafe int GetNumChambers()
         {
-            int result = NativeMethods.GetNumChambers1(m_pUnit);
-            return result;
+            return NativeMethods.GetNumChambers1(m_pUnit);
         }
 
 
@@ -42,22 +39,19 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Reads the same native count as GetNumChambers, so both methods always return the
             // same value.
-            int result = NativeMethods.GetNumChambers1(m_pUnit);
-            return result;
+            return NativeMethods.GetNumChambers1(m_pUnit);
         }
 
 
         public unsafe int GetNumLicences()
         {
-            int result = NativeMethods.GetNumLicences1(m_pUnit);
-            return result;
+            return NativeMethods.GetNumLicences1(m_pUnit);
         }
 
 
         public unsafe string GetRptFile()
         {
-            string text = new string(NativeMethods.GetRptFile1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetRptFile1(m_pUnit));
         }
 
 
@@ -90,8 +84,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe int GetLanguage()
         {
-            int result = NativeMethods.GetLanguage1(m_pUnit);
-            return result;
+            return NativeMethods.GetLanguage1(m_pUnit);
         }
 
 
@@ -111,8 +104,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe string GetSystemPath()
         {
-            string text = new string(NativeMethods.GetSystemPath1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetSystemPath1(m_pUnit));
         }
 
 
@@ -128,8 +120,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe string GetReportPath()
         {
-            string text = new string(NativeMethods.GetReportPath1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetReportPath1(m_pUnit));
         }
 
 
@@ -145,8 +136,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe string GetHelpPath()
         {
-            string text = new string(NativeMethods.GetHelpPath1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetHelpPath1(m_pUnit));
         }
 
 
@@ -162,8 +152,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe string GetInitPath()
         {
-            string text = new string(NativeMethods.GetInitPath1(m_pUnit));
-            return text;
+            return new string(NativeMethods.GetInitPath1(m_pUnit));
         }
 
 
@@ -175,8 +164,7 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe ushort getExitMode()
         {
-            ushort result = NativeMethods.getExitMode1(m_pUnit);
-            return result;
+            return NativeMethods.getExitMode1(m_pUnit);
         }
 
 
@@ -188,47 +176,40 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe ushort getAllPass()
         {
-            ushort result = NativeMethods.getAllPass1(m_pUnit);
-            return result;
+            return NativeMethods.getAllPass1(m_pUnit);
         }
 
 
         public unsafe int getSerialNumber()
         {
-            int result = NativeMethods.getSerialNumber1(m_pUnit);
-            return result;
+            return NativeMethods.getSerialNumber1(m_pUnit);
         }
 
 
         public unsafe string getRegCode()
         {
-            string text = new string(NativeMethods.getRegCode1(m_pUnit));
-            return text;
+            return new string(NativeMethods.getRegCode1(m_pUnit));
         }
 
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool getPccWinMode()
         {
-            // Any nonzero native value counts as true. The byte step only normalises the value to
-            // 0 or 1, and the attribute marshals the result as a single byte.
-            byte num = (byte)(NativeMethods.getPccWinMode1(m_pUnit) != 0 ? 1 : 0);
-            bool result = num != 0;
-            return result;
+            // Any nonzero native value counts as true, and the attribute marshals the result as a
+            // single byte.
+            return NativeMethods.getPccWinMode1(m_pUnit) != 0;
         }
 
 
         public unsafe int getVersionNumber()
         {
-            int result = NativeMethods.getVersionNumber1(m_pUnit);
-            return result;
+            return NativeMethods.getVersionNumber1(m_pUnit);
         }
 
 
         public unsafe string getSHMVersion()
         {
-            string text = new string(NativeMethods.getSHMVersion1(m_pUnit));
-            return text;
+            return new string(NativeMethods.getSHMVersion1(m_pUnit));
         }
 
 
