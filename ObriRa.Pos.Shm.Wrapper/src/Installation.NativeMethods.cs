@@ -57,77 +57,77 @@ namespace ObriRa.Pos.Shm.Wrapper
             [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
             public static extern void Shm_Detach(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetChambers1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetChambers1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetChambers(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int GetNumChambers1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetNumChambers1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int GetNumChambers(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int GetNumLicences1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetNumLicences1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int GetNumLicences(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetRptFile1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetRptFile1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetRptFile(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void WriteRptEntry1(CAnlage* pUnit, sbyte* text, ushort code);
+            [DllImport(Dll, EntryPoint = "WriteRptEntry1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void WriteRptEntry(CAnlage* pUnit, sbyte* text, ushort code);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void SetLanguage1(CAnlage* pUnit, ushort language);
+            [DllImport(Dll, EntryPoint = "SetLanguage1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void SetLanguage(CAnlage* pUnit, ushort language);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int GetLanguage1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetLanguage1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int GetLanguage(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void SetSystemPath1(CAnlage* pUnit, sbyte* path);
+            [DllImport(Dll, EntryPoint = "SetSystemPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void SetSystemPath(CAnlage* pUnit, sbyte* path);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetSystemPath1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetSystemPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetSystemPath(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void SetReportPath1(CAnlage* pUnit, sbyte* path);
+            [DllImport(Dll, EntryPoint = "SetReportPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void SetReportPath(CAnlage* pUnit, sbyte* path);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetReportPath1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetReportPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetReportPath(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void SetHelpPath1(CAnlage* pUnit, sbyte* path);
+            [DllImport(Dll, EntryPoint = "SetHelpPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void SetHelpPath(CAnlage* pUnit, sbyte* path);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetHelpPath1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetHelpPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetHelpPath(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void SetInitPath1(CAnlage* pUnit, sbyte* path);
+            [DllImport(Dll, EntryPoint = "SetInitPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void SetInitPath(CAnlage* pUnit, sbyte* path);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* GetInitPath1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "GetInitPath1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* GetInitPath(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void setExitMode1(CAnlage* pUnit, ushort usMode);
+            [DllImport(Dll, EntryPoint = "setExitMode1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void setExitMode(CAnlage* pUnit, ushort usMode);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern ushort getExitMode1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getExitMode1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern ushort getExitMode(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern void setAllPass1(CAnlage* pUnit, ushort val);
+            [DllImport(Dll, EntryPoint = "setAllPass1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern void setAllPass(CAnlage* pUnit, ushort val);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern ushort getAllPass1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getAllPass1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern ushort getAllPass(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int getSerialNumber1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getSerialNumber1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int getSerialNumber(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* getRegCode1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getRegCode1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* getRegCode(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int getPccWinMode1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getPccWinMode1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int getPccWinMode(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern int getVersionNumber1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getVersionNumber1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern int getVersionNumber(CAnlage* pUnit);
 
-            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* getSHMVersion1(CAnlage* pUnit);
+            [DllImport(Dll, EntryPoint = "getSHMVersion1", CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* getSHMVersion(CAnlage* pUnit);
         }
     }
 }

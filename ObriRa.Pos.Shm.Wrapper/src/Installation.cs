@@ -17,7 +17,7 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Builds a managed copy of the native null-terminated string, so the result stays
             // valid whatever the native side does with its buffer later.
-            return new string(NativeMethods.GetChambers1(m_pUnit));
+            return new string(NativeMethods.GetChambers(m_pUnit));
         }
 
 
@@ -25,13 +25,13 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Reads the same native source as GetChambers, so both methods always return the same
             // text.
-            return new string(NativeMethods.GetChambers1(m_pUnit));
+            return new string(NativeMethods.GetChambers(m_pUnit));
         }
 
 
         public unsafe int GetNumChambers()
         {
-            return NativeMethods.GetNumChambers1(m_pUnit);
+            return NativeMethods.GetNumChambers(m_pUnit);
         }
 
 
@@ -39,19 +39,19 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Reads the same native count as GetNumChambers, so both methods always return the
             // same value.
-            return NativeMethods.GetNumChambers1(m_pUnit);
+            return NativeMethods.GetNumChambers(m_pUnit);
         }
 
 
         public unsafe int GetNumLicences()
         {
-            return NativeMethods.GetNumLicences1(m_pUnit);
+            return NativeMethods.GetNumLicences(m_pUnit);
         }
 
 
         public unsafe string GetRptFile()
         {
-            return new string(NativeMethods.GetRptFile1(m_pUnit));
+            return new string(NativeMethods.GetRptFile(m_pUnit));
         }
 
 
@@ -67,7 +67,7 @@ namespace ObriRa.Pos.Shm.Wrapper
             ptr = (sbyte*)intPtr.ToPointer();
             // The cast to ushort keeps only the low 16 bits of code. For example, 65537 arrives as
             // 1 and -1 arrives as 65535.
-            NativeMethods.WriteRptEntry1(m_pUnit, ptr, (ushort)code);
+            NativeMethods.WriteRptEntry(m_pUnit, ptr, (ushort)code);
             // The buffer must be freed only after the native call returns, because the native side
             // reads it through ptr during the call.
             Marshal.FreeHGlobal(intPtr);
@@ -78,13 +78,13 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Only the low 16 bits of language reach the native object, so values outside 0..65535
             // wrap around.
-            NativeMethods.SetLanguage1(m_pUnit, (ushort)language);
+            NativeMethods.SetLanguage(m_pUnit, (ushort)language);
         }
 
 
         public unsafe int GetLanguage()
         {
-            return NativeMethods.GetLanguage1(m_pUnit);
+            return NativeMethods.GetLanguage(m_pUnit);
         }
 
 
@@ -97,14 +97,14 @@ namespace ObriRa.Pos.Shm.Wrapper
             sbyte* ptr = null;
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
-            NativeMethods.SetSystemPath1(m_pUnit, ptr);
+            NativeMethods.SetSystemPath(m_pUnit, ptr);
             Marshal.FreeHGlobal(intPtr);
         }
 
 
         public unsafe string GetSystemPath()
         {
-            return new string(NativeMethods.GetSystemPath1(m_pUnit));
+            return new string(NativeMethods.GetSystemPath(m_pUnit));
         }
 
 
@@ -113,14 +113,14 @@ namespace ObriRa.Pos.Shm.Wrapper
             sbyte* ptr = null;
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
-            NativeMethods.SetReportPath1(m_pUnit, ptr);
+            NativeMethods.SetReportPath(m_pUnit, ptr);
             Marshal.FreeHGlobal(intPtr);
         }
 
 
         public unsafe string GetReportPath()
         {
-            return new string(NativeMethods.GetReportPath1(m_pUnit));
+            return new string(NativeMethods.GetReportPath(m_pUnit));
         }
 
 
@@ -129,14 +129,14 @@ namespace ObriRa.Pos.Shm.Wrapper
             sbyte* ptr = null;
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
-            NativeMethods.SetHelpPath1(m_pUnit, ptr);
+            NativeMethods.SetHelpPath(m_pUnit, ptr);
             Marshal.FreeHGlobal(intPtr);
         }
 
 
         public unsafe string GetHelpPath()
         {
-            return new string(NativeMethods.GetHelpPath1(m_pUnit));
+            return new string(NativeMethods.GetHelpPath(m_pUnit));
         }
 
 
@@ -145,50 +145,50 @@ namespace ObriRa.Pos.Shm.Wrapper
             sbyte* ptr = null;
             var intPtr = Marshal.StringToHGlobalAnsi(path);
             ptr = (sbyte*)intPtr.ToPointer();
-            NativeMethods.SetInitPath1(m_pUnit, ptr);
+            NativeMethods.SetInitPath(m_pUnit, ptr);
             Marshal.FreeHGlobal(intPtr);
         }
 
 
         public unsafe string GetInitPath()
         {
-            return new string(NativeMethods.GetInitPath1(m_pUnit));
+            return new string(NativeMethods.GetInitPath(m_pUnit));
         }
 
 
         public unsafe void setExitMode(ushort usMode)
         {
-            NativeMethods.setExitMode1(m_pUnit, usMode);
+            NativeMethods.setExitMode(m_pUnit, usMode);
         }
 
 
         public unsafe ushort getExitMode()
         {
-            return NativeMethods.getExitMode1(m_pUnit);
+            return NativeMethods.getExitMode(m_pUnit);
         }
 
 
         public unsafe void setAllPass(ushort val)
         {
-            NativeMethods.setAllPass1(m_pUnit, val);
+            NativeMethods.setAllPass(m_pUnit, val);
         }
 
 
         public unsafe ushort getAllPass()
         {
-            return NativeMethods.getAllPass1(m_pUnit);
+            return NativeMethods.getAllPass(m_pUnit);
         }
 
 
         public unsafe int getSerialNumber()
         {
-            return NativeMethods.getSerialNumber1(m_pUnit);
+            return NativeMethods.getSerialNumber(m_pUnit);
         }
 
 
         public unsafe string getRegCode()
         {
-            return new string(NativeMethods.getRegCode1(m_pUnit));
+            return new string(NativeMethods.getRegCode(m_pUnit));
         }
 
 
@@ -197,19 +197,19 @@ namespace ObriRa.Pos.Shm.Wrapper
         {
             // Any nonzero native value counts as true, and the attribute marshals the result as a
             // single byte.
-            return NativeMethods.getPccWinMode1(m_pUnit) != 0;
+            return NativeMethods.getPccWinMode(m_pUnit) != 0;
         }
 
 
         public unsafe int getVersionNumber()
         {
-            return NativeMethods.getVersionNumber1(m_pUnit);
+            return NativeMethods.getVersionNumber(m_pUnit);
         }
 
 
         public unsafe string getSHMVersion()
         {
-            return new string(NativeMethods.getSHMVersion1(m_pUnit));
+            return new string(NativeMethods.getSHMVersion(m_pUnit));
         }
 
 
