@@ -63,8 +63,8 @@ namespace ObriRa.Pos.Shm.Wrapper
             [DllImport(Dll, EntryPoint = "GetNumChambers1", CallingConvention = CallingConvention.Cdecl)]
             public static extern int GetNumChambers(CAnlage* pUnit);
 
-            [DllImport(Dll, EntryPoint = "GetNumLicences1", CallingConvention = CallingConvention.Cdecl)]
-            public static extern int GetNumLicences(CAnlage* pUnit);
+            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+            public static extern int GetNumLicences1(CAnlage* pUnit);
 
             [DllImport(Dll, EntryPoint = "GetRptFile1", CallingConvention = CallingConvention.Cdecl)]
             public static extern sbyte* GetRptFile(CAnlage* pUnit);
@@ -114,11 +114,11 @@ namespace ObriRa.Pos.Shm.Wrapper
             [DllImport(Dll, EntryPoint = "getAllPass1", CallingConvention = CallingConvention.Cdecl)]
             public static extern ushort getAllPass(CAnlage* pUnit);
 
-            [DllImport(Dll, EntryPoint = "getSerialNumber1", CallingConvention = CallingConvention.Cdecl)]
-            public static extern int getSerialNumber(CAnlage* pUnit);
+            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+            public static extern int getSerialNumber1(CAnlage* pUnit);
 
-            [DllImport(Dll, EntryPoint = "getRegCode1", CallingConvention = CallingConvention.Cdecl)]
-            public static extern sbyte* getRegCode(CAnlage* pUnit);
+            [DllImport(Dll, CallingConvention = CallingConvention.Cdecl)]
+            public static extern sbyte* getRegCode1(CAnlage* pUnit);
 
             [DllImport(Dll, EntryPoint = "getPccWinMode1", CallingConvention = CallingConvention.Cdecl)]
             public static extern int getPccWinMode(CAnlage* pUnit);

@@ -45,7 +45,8 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe int GetNumLicences()
         {
-            return NativeMethods.GetNumLicences(m_pUnit);
+            int result = NativeMethods.GetNumLicences1(m_pUnit);
+            return result;
         }
 
 
@@ -182,13 +183,15 @@ namespace ObriRa.Pos.Shm.Wrapper
 
         public unsafe int getSerialNumber()
         {
-            return NativeMethods.getSerialNumber(m_pUnit);
+            int result = NativeMethods.getSerialNumber1(m_pUnit);
+            return result;
         }
 
 
         public unsafe string getRegCode()
         {
-            return new string(NativeMethods.getRegCode(m_pUnit));
+            string text = new string(NativeMethods.getRegCode1(m_pUnit));
+            return text;
         }
 
 
